@@ -1,0 +1,44 @@
+using System;
+using System.Text;
+using UsbApp.Enums;
+
+namespace UsbApp
+{
+    public class DesfireUserCard
+    {
+        public byte[] Defire128itKey { get; set; }
+        public byte[] Defire128itKeyCurrent { get; set; }
+        public int ApplicaotionID { get; set; }
+        public int ApplicationFile { get; set; }
+        public byte[] FileData { get; set; }
+        public eWwiegandFormat IdWiegandFormat { get; set; }
+        public decimal userID { get; set; }
+        public uint userFC { get; set; }
+        public bool IsReverse { get; set; }
+
+        public void FillFIleData()
+        {
+            byte[] _data = new byte[16];
+            // For 26-bit cards the number is facility code times 65536 plus the user number; for
+            // example, FC 12 and ID 345 give 786777. The multiplication is done in uint and wraps
+            // when userFC is 65536 or more.
+            if (IdWiegandFormat == eWwiegandFormat.wiegand26)
+            {
+                byte[] id26 = MainHelper.GetBytes((decimal)(userFC * 65536u) + userID);
+                // The bytes go at the start of the 16-byte buffer and the rest stays zero. More
+                // than 16 bytes makes Array.Copy throw.
+                Array.Copy(id26, 0, _data, 0, id26.Length);
+                FileData = _data;
+            }
+            else
+            {
+                byte[] temp = MainHelper.GetBytes(userID);
+                Array.Copy(temp, 0, _data, 0, temp.Length);
+                FileData = _data;
+
+            }
+           
+
+        }
+    }
+}
