@@ -1,5 +1,5 @@
 using System;
-using UsbApp.Enums;
+using static UsbApp.Enums;
 
 namespace UsbApp
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using UsbApp.Enums;
+using static UsbApp.Enums;
 
 namespace UsbApp
 {

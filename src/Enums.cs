@@ -81,6 +81,11 @@ namespace UsbApp
             ReadConfigurationCard = 0xA4,
             GetFirmwareVersion = 0xB0,
             WriteMasterCard = 0xA6,
+            /// <summary>
+            /// DESFire cards of the CN reader tab (CPR27panel.FillReport gives the report layout).
+            /// </summary>
+            DesfireWriteConfigCard = 0xA8,
+            DesfireWriteUserCard = 0xAC,
             ////-----------------------New streaming firmware commands-------------------------//////
             FirmwareLoad = 1000,
             /// <summary>
@@ -92,7 +97,8 @@ namespace UsbApp
             FirmwareCRC = 3000,
             EraseBlock = 4000,
             TestCardKeyAAllSectors = 5000,
-            WriteBlockDuressTemplate = 6000
+            WriteBlockDuressTemplate = 6000,
+            Undefinded = 7000
         }
 
         /// <summary>
@@ -125,8 +131,35 @@ namespace UsbApp
             OkFirmCPR25 = 0xA5,
             OkFirmCPR26 = 0xA6,
             OkStop = 0xE4,
+            FirmwareVersion = 0xB0,
             ProcessTimeElapsed = 0xDF,
             Ak = 0xFF
+        }
+
+        /// <summary>
+        /// Steps of the configuration card read; each returns the block that the write step of the
+        /// same number stores.
+        /// </summary>
+        public enum enReadConfigurationCardBeginning
+        {
+            Begining = 1,
+            readCardFormatTchType = 2,
+            miFireKeypad = 4,
+            reaSectors = 8,
+            read4Byte = 12,
+            readAux = 13,
+            readByteNumberMiFire = 14
+        }
+
+        public enum enGetIDandTemplateLocation
+        {
+            serialNumber = 1,
+            in_sector = 2
+        }
+
+        public enum enDefaultReader
+        {
+            Default = 85
         }
 
         public enum enFinger

@@ -409,7 +409,7 @@ namespace UsbApp
                     case Enums.enCommandLine.ChangeCardKeyA:      // 0x2E
                         Globals.CommandStructure.SendArray[1] = Byte.Parse(((int)CommandLine).ToString());
                         Globals.frmSniffer.SendChangeCardKeyASectorData();
-                        Globals.frmSniffer.SendChangeCardKeyAKeyData();
+                        Globals.frmSniffer.SendChangeCardKeyAKeyData(false);
 
                         break;
 
@@ -425,7 +425,7 @@ namespace UsbApp
                     case Enums.enCommandLine.ChangeCardKeyAAllSectors: // 0x96
                         Globals.CommandStructure.SendArray[1] = 0x96;
                         Globals.frmSniffer.SendChangeCardKeyASectorData();
-                        Globals.frmSniffer.SendChangeCardKeyAKeyData();
+                        Globals.frmSniffer.SendChangeCardKeyAKeyData(false);
                         break;
 
 
@@ -443,6 +443,13 @@ namespace UsbApp
                             Globals.CommandStructure.SendArray[2] = (byte)Globals.CommandStructure.CaptureStep;
                         }
 
+                        break;
+
+                    // The panel that asked for the card puts its next part in.
+                    case Enums.enCommandLine.DesfireWriteConfigCard:
+                    case Enums.enCommandLine.DesfireWriteUserCard:
+                        Globals.CommandStructure.SendArray[1] = Byte.Parse(((int)CommandLine).ToString());
+                        CPR27panel.Current.FillReport(Globals.CommandStructure.SendArray);
                         break;
 
 
@@ -595,6 +602,11 @@ namespace UsbApp
 
                     case Enums.enCommandLine.GetFirmwareVersion:
                         Globals.frmSniffer.ReceiveGetFirmwareVersion(rec);
+                        break;
+
+                    case Enums.enCommandLine.DesfireWriteConfigCard:
+                    case Enums.enCommandLine.DesfireWriteUserCard:
+                        CPR27panel.Current.ReceiveDesfireWrite(rec);
                         break;
                 }
             }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using UsbLibrary;
 using System.Threading;
+using USBHIDUtiltity;
 
 namespace UsbApp
 {

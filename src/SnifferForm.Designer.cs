@@ -5,24 +5,6 @@ namespace UsbApp
     /// <summary>
     /// Required designer variable.
     /// </summary>
-    private System.Windows.Forms.MenuStrip MainMenu;
-    private System.Windows.Forms.ToolStripMenuItem mnuFile;
-    private System.Windows.Forms.ToolStripMenuItem mnuFileExit;
-    private System.Windows.Forms.ToolStripMenuItem mnuOptions;
-    private System.Windows.Forms.ToolStripMenuItem mnuHelp;
-    private System.Windows.Forms.ToolStripMenuItem mnuHelpAbout;
-    private System.Windows.Forms.ImageList imageList1;
-    private System.Windows.Forms.ToolStripMenuItem mnuFirmwareProgramming;
-    private System.Windows.Forms.StatusStrip StatusBarMain;
-    private System.Windows.Forms.ToolStripStatusLabel lblStatus;
-    private UsbLibrary.UsbHidPort usb;
-    private System.Windows.Forms.ToolStripStatusLabel lbl;
-    private System.Windows.Forms.TabControl tabMain;
-    private System.Windows.Forms.TabPage tabSectorReader;
-    private System.Windows.Forms.TabPage tabSwipeReader;
-    private System.Windows.Forms.TabPage tabCapacityReader;
-    private System.ComponentModel.IContainer components = null;
-    private System.Windows.Forms.Timer tmrAsk;
     #region Windows Form Designer generated code
     /// <summary>
     /// Required method for Designer support - do not modify

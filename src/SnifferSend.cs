@@ -58,7 +58,7 @@ namespace UsbApp
 
                     // When the new-key box is hidden, the manufacturer key is folded into the
                     // checksum instead.
-                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : MifareManufacturerKey;
+                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : t12F;
                     bNewKeyB = ConvertTextToHexaDecimal(sKeyA);
                     bSum = CheckSum(bNewKeyB);
                     // The key's checksum is added to the frame checksum. The Byte cast makes the
@@ -98,7 +98,7 @@ namespace UsbApp
 
                     Globals.CommandStructure.SendArray[18] = CheckSum(Globals.CommandStructure.SendArray);
 
-                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : MifareManufacturerKey;
+                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : t12F;
                     bNewKey = ConvertTextToHexaDecimal(sKeyA);
                     bSum = CheckSum(bNewKey);
                     Globals.CommandStructure.SendArray[18] = (Byte)(bSum + Globals.CommandStructure.SendArray[18]);
@@ -134,7 +134,7 @@ namespace UsbApp
 
                     Globals.CommandStructure.SendArray[18] = CheckSum(Globals.CommandStructure.SendArray);
 
-                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : MifareManufacturerKey;
+                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : t12F;
                     bNewKey = ConvertTextToHexaDecimal(sKeyA);
                     bSum = CheckSum(bNewKey);
                     Globals.CommandStructure.SendArray[18] = (Byte)(bSum + Globals.CommandStructure.SendArray[18]);
@@ -841,7 +841,7 @@ namespace UsbApp
                     }
                     AddMessage(str);
                     ReceiveReadWriteBytesOK(rec, str);
-                    break;
+                    return;
 
                 case Enums.enCommandLineResponse.Fail:
                     str += StringsResource.fail;

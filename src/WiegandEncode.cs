@@ -454,7 +454,7 @@ namespace UsbApp
 
             int num = 0; ;
             //first parity
-            for (int i = 0; i >= 15; i++)
+            for (int i = 0; i <= 15; i++)
                 num += benFacility[i] ? 1 : 0;
             bool parity1 = false;
             if (num % 2 > 0)

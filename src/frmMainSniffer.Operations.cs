@@ -1,4 +1,3 @@
-using Facilitycode.Localization.StringResource;
 
 namespace UsbApp
 {

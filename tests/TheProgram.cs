@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using UsbApp;
+using UsbLibrary;
+
+namespace UsbApp.Tests
+{
+    /// <summary>
+    /// Starts the program through Program.Main on a UI thread of its own, against a fresh simulated
+    /// programmer, and lets a test act on its window the way a user does.
+    /// </summary>
+    public sealed class TheProgram : IDisposable
+    {
+        private readonly Thread ui;
+        public readonly SimulatedProgrammer Programmer;
+        public Sniffer Form { get; private set; }
+
+        public TheProgram(Action<SimulatedProgrammer> setup = null)
+        {
+            Programmer = new SimulatedProgrammer();
+            setup?.Invoke(Programmer);
+            SimulatedProgrammer.Current = Programmer;
+            Globals.frmSniffer = null;
+            ui = new Thread(() => typeof(Sniffer).Assembly.EntryPoint.Invoke(null, null));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            WaitFor(() => Globals.frmSniffer != null && Globals.frmSniffer.IsHandleCreated, direct: true);
+            Form = Globals.frmSniffer;
+            WaitFor(() => Form.Visible);
+        }
+
+        /// <summary>Runs f on the UI thread.</summary>
+        public T Do<T>(Func<T> f) { return (T)Form.Invoke(f); }
+
+        public void Do(Action a) { Form.Invoke(a); }
+
+        /// <summary>A field of the main form (its controls and menu items), by name.</summary>
+        public T Get<T>(string name) { return Get<T>(Form, name); }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>The log rows, newest first.</summary>
+        public List<string> Log()
+        {
+            return Do(() => Get<DataGridView>("lstRep").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToList());
+        }
+
+        public bool Logged(string text) { return Log().Contains(text); }
+
+        public void WaitFor(Func<bool> condition, int ms = 10000, bool direct = false)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!(direct ? condition() : Do(condition)))
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException("waited in vain; log: " + (direct ? "" : string.Join(" | ", Log())));
+                Thread.Sleep(50);
+            }
+        }
+
+        public void WaitLogged(string text, int ms = 10000) { WaitFor(() => Logged(text), ms); }
+
+        /// <summary>Waits for a message box that holds text and answers it with the given button.</summary>
+        public static string Answer(string text, DialogResult answer = DialogResult.OK, int ms = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Form box = OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && Get<string>(f, "msgbox_text").Contains(text));
+                if (box != null)
+                {
+                    string shown = Get<string>(box, "msgbox_text");
+                    Button button = Get<Button[]>(box, "buttons").First(b => b != null && b.DialogResult == answer);
+                    box.Invoke(new Action(button.PerformClick));
+                    return shown;
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("no message box with: " + text + "; open: " + string.Join(" | ", OpenForms().Select(f => f.Text)));
+        }
+
+        public static List<Form> OpenForms()
+        {
+            try { return Application.OpenForms.Cast<Form>().ToList(); }
+            catch (InvalidOperationException) { return new List<Form>(); }
+        }
+
+        public void Dispose()
+        {
+            foreach (Form box in OpenForms().Where(f => f.Modal))
+                box.Invoke(new Action(box.Close));
+            Do(() => Form.Close());
+            ui.Join(10000);
+        }
+    }
+}
