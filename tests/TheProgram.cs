@@ -32,6 +32,8 @@ namespace UsbApp.Tests
             WaitFor(() => Globals.frmSniffer != null && Globals.frmSniffer.IsHandleCreated, direct: true);
             Form = Globals.frmSniffer;
             WaitFor(() => Form.Visible);
+            if (Programmer.Attached)
+                WaitFor(() => Log().Any(row => row.StartsWith(StringsResource.Firmware_Version)), 20000);
         }
 
         /// <summary>Runs f on the UI thread.</summary>
@@ -46,6 +48,24 @@ namespace UsbApp.Tests
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
+
+        /// <summary>Clicks a menu item of the main form, without waiting for a dialog it opens.</summary>
+        public void Click(string menuItem)
+        {
+            ToolStripMenuItem item = Get<ToolStripMenuItem>(menuItem);
+            Form.BeginInvoke(new Action(item.PerformClick));
+        }
+
+        /// <summary>Waits for an open form of type T.</summary>
+        public T Find<T>() where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible)) != null, direct: true);
+            return form;
+        }
+
+        /// <summary>Runs a on the UI thread of form.</summary>
+        public static void On(Form form, Action a) { form.Invoke(a); }
 
         /// <summary>The log rows, newest first.</summary>
         public List<string> Log()
@@ -78,7 +98,7 @@ namespace UsbApp.Tests
                 if (box != null)
                 {
                     string shown = Get<string>(box, "msgbox_text");
-                    Button button = Get<Button[]>(box, "buttons").First(b => b != null && b.DialogResult == answer);
+                    Button button = Get<Button[]>(box, "buttons").First(b => b != null && (b.DialogResult == answer || answer == DialogResult.OK && b.DialogResult == DialogResult.None));
                     box.Invoke(new Action(button.PerformClick));
                     return shown;
                 }
@@ -97,6 +117,8 @@ namespace UsbApp.Tests
         {
             foreach (Form box in OpenForms().Where(f => f.Modal))
                 box.Invoke(new Action(box.Close));
+            WaitFor(() => !OpenForms().Any(f => f.Modal), direct: true);
+            Thread.Sleep(500);
             Do(() => Form.Close());
             ui.Join(10000);
         }

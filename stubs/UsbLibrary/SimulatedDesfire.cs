@@ -84,19 +84,16 @@ namespace UsbLibrary
 
     public partial class SimulatedProgrammer
     {
-        /// <summary>The DESFire card on the programmer.</summary>
-        public readonly SimulatedDesfire Desfire = new SimulatedDesfire();
+        /// <summary>The DESFire card on the programmer; null when none lies on it (NoCard 0xDE).</summary>
+        public SimulatedDesfire Desfire = new SimulatedDesfire();
 
-        /// <summary>
-        /// The reply to a DESFire report (0xA8, 0xAC), null for any other command code.
-        /// </summary>
-        private byte[] DesfireReply(byte[] report)
+        /// <summary>Answers the DESFire reports 0xA8 and 0xAC.</summary>
+        partial void HandleOther(byte[] report, List<byte[]> replies, ref bool handled)
         {
             if (report[1] != 0xA8 && report[1] != 0xAC)
-                return null;
-            byte[] reply = new byte[65];
-            reply[1] = Desfire.Write(report);
-            return reply;
+                return;
+            replies.Add(Reply(Desfire == null ? NoCard : Desfire.Write(report)));
+            handled = true;
         }
     }
 }
