@@ -419,7 +419,7 @@ namespace UsbApp
             this.grpCardProgramming.Controls.Add(this.numUserFC);
             this.grpCardProgramming.Controls.Add(this.chkUserReverse);
             this.grpCardProgramming.Controls.Add(this.btnCreateUserCard);
-            this.grpCardProgramming.Location = new System.Drawing.Point(432, 6);
+            this.grpCardProgramming.Location = new System.Drawing.Point(6, 432);
             this.grpCardProgramming.Name = "grpCardProgramming";
             this.grpCardProgramming.Size = new System.Drawing.Size(420, 262);
             this.grpCardProgramming.TabIndex = 1;
@@ -569,7 +569,7 @@ namespace UsbApp
             this.Controls.Add(this.grpCardProgramming);
             this.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Name = "CPR27panel";
-            this.Size = new System.Drawing.Size(860, 440);
+            this.Size = new System.Drawing.Size(432, 700);
             this.grpProgrammingReader.ResumeLayout(false);
             this.grpProgrammingReader.PerformLayout();
             this.grpCardProgramming.ResumeLayout(false);
