@@ -38,12 +38,11 @@ namespace UsbApp
                         // DoEvents lets the tab switch finish drawing before its controls are
                         // filled in.
                         Application.DoEvents();
-                        // On the sector tab, bit 1 of rec[10] sets the buzzer and bit 2 sets the
-                        // sector buzzer. The fingerprint tabs use the opposite mapping: bit 2 for
-                        // the buzzer and bit 4 for the sector buzzer.
+                        // The flag bits are the Tags the write step sums, as on the other tabs:
+                        // 1 for the LED, 2 for the sector buzzer, 4 for the fingerprint buzzer.
                         chkSectorLED.Checked = (rec[10] & 1) == 1 ? true : false;
-                        chkFingerprintBuzzer.Checked = (rec[10] & 2) == 2 ? true : false;
-                        chkSectorBuzzer.Checked = (rec[10] & 4) == 4 ? true : false;
+                        chkFingerprintBuzzer.Checked = (rec[10] & 4) == 4 ? true : false;
+                        chkSectorBuzzer.Checked = (rec[10] & 2) == 2 ? true : false;
                         // Sector and block both zero means the ID is not stored in a sector, so
                         // the location group is hidden. Its visibility is checked later in the
                         // reaSectors step.
@@ -469,7 +468,8 @@ namespace UsbApp
                 case Enums.enOperationsOnCards.ProgramConfigurationCard:
                     AddMessage(StringsResource.Create_Configuration_Card + " " + StringsResource.beginning);
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.WriteConfigurationCard;
-                    Globals.CommandStructure.CaptureStep = 1;
+                    // Step 20 first gives the card key A tKeyA (step 21 from a blank card), then step 1.
+                    Globals.CommandStructure.CaptureStep = 20;
                     break;
                 case Enums.enOperationsOnCards.ProgramIDandTemplate:
                     if (radCardSerialNumber.Checked)

@@ -790,19 +790,19 @@ namespace UsbApp
                         MessageBox.Show(StringsResource.WrongUserCardID);
                     }
                     // Wiegand lengths above 4 bytes override the value just parsed. The ID is then
-                    // reread from rec[2] onward through AryCardIdToStr.
+                    // reread from rec[j] (the ID's first byte) onward through AryCardIdToStr.
                     i = FindWiegandlength();
                     if (i > 4)
                     {
-                        ss = AryCardIdToStr(rec, 2, i);
+                        ss = AryCardIdToStr(rec, j, i);
                         numSectorCardID.Value = long.Parse(ss, System.Globalization.NumberStyles.HexNumber);
                         numSectorCardID.Refresh();
                     }
                     if (IsSectorFC_Enabled())
                     {
-                        // The facility is taken as the last byte of the Wiegand span, at rec[2 + i
+                        // The facility is taken as the last byte of the Wiegand span, at rec[j + i
                         // - 1].
-                        string f = AryCardIdToStr(rec, 2 + i - 1, 1);
+                        string f = AryCardIdToStr(rec, j + i - 1, 1);
                         numSectorSeparateFacility.Value = int.Parse(f, NumberStyles.HexNumber);
                         numSectorSeparateFacility.Refresh();
                     }
@@ -843,13 +843,13 @@ namespace UsbApp
                     i = FindWiegandlength();
                     if (i > 4)
                     {
-                        ss = AryCardIdToStr(rec, 2, i);
+                        ss = AryCardIdToStr(rec, j, i);
                         numFingerCardID.Value = long.Parse(ss, NumberStyles.HexNumber);
                         numFingerCardID.Refresh();
                     }
                     if (IsSwipeFC_Enabled())
                     {
-                        string f = AryCardIdToStr(rec, 2 + i - 1, 1);
+                        string f = AryCardIdToStr(rec, j + i - 1, 1);
                         numFingerprintSeparateFacility.Value = int.Parse(f, NumberStyles.HexNumber);
                         numFingerprintSeparateFacility.Refresh();
                     }

@@ -809,7 +809,7 @@ namespace UsbApp
                     // Configuration and read operations only store the operation and send the key
                     // first, then return. The command itself is not sent from here.
                     Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbFingerOperations.SelectedIndex);
-                    Send_SetKeyA(txtOldKey.Text);
+                    Send_SetKeyA(tKeyA);
                     return;
                 case Enums.enOperationsOnCards.ReadConfigurationCard:
                     if (!MainHelper.txtKeyAValid(ref txtNewKey))

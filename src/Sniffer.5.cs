@@ -66,7 +66,7 @@ namespace UsbApp
                     // and SendData at the end. That is why each one sets OperationsOnCards itself.
                     if (!CapacityKeyAValid()) { return; }
                     Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
-                    Send_SetKeyA(txtOldKey.Text);
+                    Send_SetKeyA(tKeyA);
                     return;
 
                 case Enums.enOperationsOnCards.ReadConfigurationCard:
@@ -408,6 +408,7 @@ namespace UsbApp
             groupBox12.Visible = false;
             numFacility.Visible = false;
             lblFacil.Visible = false;
+            panNumReaders.Visible = false;
             // A new panel is added to the tab each time this runs.
             CPR27panel userControl = new CPR27panel();
             tabCNReader.Controls.Add(userControl);

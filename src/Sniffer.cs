@@ -692,11 +692,13 @@ namespace UsbApp
 				if (chkSectorKeypad.Checked)
 				{
 					int i = 0;
-					// Each program-code character becomes its own byte from index 3 onward.
+					// Each program-code character becomes its own byte from index 3 onward, the
+					// digit 0 as 10 (a zero byte ends the code; the read turns 10 back into 0).
 					// Byte.Parse throws on any non-digit character.
 					for (i = 0; i < txtSectorProgramCodeMiFire.TextLength; i++)
 					{
 						Globals.CommandStructure.SendArray[3 + i] = System.Byte.Parse(txtSectorProgramCodeMiFire.Text.Substring(i, 1).ToString());
+						if (Globals.CommandStructure.SendArray[3 + i] == 0) Globals.CommandStructure.SendArray[3 + i] = 10;
 					}
 					// The PIN length is written only when its control is visible. Otherwise index
 					// 7 keeps its previous value.

@@ -534,6 +534,10 @@ namespace UsbApp
                                 Globals.CommandStructure.CommandLine = Enums.enCommandLine.ChangeCardKeyA;
                                 SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
                             }
+                            else
+                            {
+                                StatusProgramDefault(false);
+                            }
                             break;
                     }
                     break;

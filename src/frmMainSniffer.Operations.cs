@@ -541,8 +541,9 @@ namespace UsbApp
                         Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortedList.GetKey(cmbSectorOperations.SelectedIndex);
                         // The key step starts the exchange and then returns. The remaining
                         // sequence for this operation is driven from the key-set response rather
-                        // than from the SendData call below.
-                        Send_SetKeyA(txtOldKey.Text);
+                        // than from the SendData call below. The programmer opens the card with
+                        // tKeyA, the key the key step gives it (the old-key box is hidden here).
+                        Send_SetKeyA(tKeyA);
                         return;
                     }
                 case Enums.enOperationsOnCards.ReadConfigurationCard:
@@ -996,6 +997,7 @@ namespace UsbApp
                         panKeyA.Visible = true;
                         panChangeSectors.Visible = false;
                         grpCapacityReaderSpecificConf.Visible = true;
+                        panNumReaders.Visible = true;
                         if (radSector.Checked)
                         {
                             grpIDLocation.Visible = true;
@@ -1010,6 +1012,7 @@ namespace UsbApp
                     {
                         panChangeSectors.Visible = false;
                         grpCapacityReaderSpecificConf.Visible = true;
+                        panNumReaders.Visible = true;
                         if (radSector.Checked)
                         {
                             grpIDLocation.Visible = true;

@@ -115,6 +115,8 @@ namespace UsbApp.Tests
 
         public void Dispose()
         {
+            // Unplugged first, so that no late report reaches a closing window.
+            Programmer.Attached = false;
             foreach (Form box in OpenForms().Where(f => f.Modal))
                 box.Invoke(new Action(box.Close));
             WaitFor(() => !OpenForms().Any(f => f.Modal), direct: true);
