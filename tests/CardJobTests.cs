@@ -37,16 +37,18 @@ namespace UsbApp.Tests
             app.Do(() =>
             {
                 for (int i = 0; i < fields.Length; i += 2)
-                {
-                    Control control = app.Get<Control>((string)fields[i]);
-                    object value = fields[i + 1];
-                    if (control is CheckBox box) box.Checked = (bool)value;
-                    else if (control is RadioButton radio) radio.Checked = (bool)value;
-                    else if (control is NumericUpDown num) num.Value = Convert.ToDecimal(value);
-                    else if (control is ComboBox combo) combo.SelectedIndex = (int)value;
-                    else control.Text = (string)value;
-                }
+                    Fill(app.Get<Control>((string)fields[i]), fields[i + 1]);
             });
+        }
+
+        /// <summary>Sets a control's value as a user does (on the UI thread).</summary>
+        public static void Fill(Control control, object value)
+        {
+            if (control is CheckBox box) box.Checked = (bool)value;
+            else if (control is RadioButton radio) radio.Checked = (bool)value;
+            else if (control is NumericUpDown num) num.Value = Convert.ToDecimal(value);
+            else if (control is ComboBox combo) combo.SelectedIndex = (int)value;
+            else control.Text = (string)value;
         }
 
         /// <summary>The value a field shows, as Set takes it.</summary>

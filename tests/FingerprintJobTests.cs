@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using UsbApp.Properties;
@@ -33,31 +32,22 @@ namespace UsbApp.Tests
 
         private static string Prefix(TheProgram app) { return app.Programmer.FirmwareName.Contains("CPR-25") ? "Finger" : "Capacity"; }
 
+        private static string Tab(TheProgram app) { return Prefix(app) == "Finger" ? Job.Swipe : Job.Capacity; }
+
         /// <summary>
         /// Selects the reader tab, the Program or Finger radio and the operation, fills the keys
         /// (old FF.., new newKey) and lets set change further fields, as a user does.
         /// </summary>
         private static void Choose(TheProgram app, string mode, Enums.enOperationsOnCards op, string newKey, Action set = null)
         {
-            string p = Prefix(app);
-            app.Do(() =>
-            {
-                app.Get<TabControl>("tabMain").SelectedTab = app.Get<TabPage>(p == "Finger" ? "tabSwipeReader" : "tabCapacityReader");
-                app.Get<RadioButton>("rad" + p + mode).Checked = true;
-                ComboBox box = app.Get<ComboBox>("cmb" + p + "Operations");
-                box.SelectedIndex = ((SortedList)box.Tag).IndexOfKey(op);
-                app.Get<TextBox>("txtOldKey").Text = Old;
-                app.Get<TextBox>("txtNewKey").Text = newKey;
-                app.Get<TextBox>("txtVerKey").Text = newKey;
-                set?.Invoke();
-            });
+            Job.Choose(app, Tab(app), mode, op);
+            Job.Set(app, "txtOldKey", Old, "txtNewKey", newKey, "txtVerKey", newKey);
+            if (set != null)
+                app.Do(set);
         }
 
-        /// <summary>Presses the tab's Start (or Stop) button; BeginInvoke, as it may open a message box.</summary>
-        private static void Press(TheProgram app)
-        {
-            app.Form.BeginInvoke(new Action(app.Get<Button>("btn" + Prefix(app) + "Start").PerformClick));
-        }
+        /// <summary>Presses the tab's Start (or Stop) button; it may open a message box.</summary>
+        private static void Press(TheProgram app) { Job.Start(app, Tab(app)); }
 
         private static void WaitIdle(TheProgram app)
         {
@@ -79,8 +69,6 @@ namespace UsbApp.Tests
                 Assert.Equal(s <= lastNew ? NewKey : OldKey, app.Programmer.Card.KeyA[s]);
         }
 
-        private static string Done(string what) { return what + " " + StringsResource.succeed; }
-
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -98,9 +86,9 @@ namespace UsbApp.Tests
                     app.Get<RadioButton>(twoFingers ? "radRelevantSectors" : "radAllSectors").Checked = true;
                 });
                 Press(app);
-                app.WaitLogged(Done(StringsResource.Change_Card_KeyA), 60000);
+                app.WaitLogged(Job.Ok(StringsResource.Change_Card_KeyA), 60000);
                 WaitIdle(app);
-                Assert.Contains(Done(StringsResource.Write_Block), app.Log());
+                Assert.Contains(Job.Ok(StringsResource.Write_Block), app.Log());
                 Assert.Contains(twoFingers ? StringsResource.Second_finger_verified_successfully : StringsResource.Finger_verified_successfully, app.Log());
                 SimulatedCard card = app.Programmer.Card;
                 Assert.Equal(new byte[] { 0xD2, 0x04, 0x00 }, card.Blocks[1].Take(3));
@@ -128,9 +116,9 @@ namespace UsbApp.Tests
                     app.Get<RadioButton>(ignore ? "radAllSectors" : "radRelevantSectors").Checked = true;
                 });
                 Press(app);
-                app.WaitLogged(Done(StringsResource.Change_Card_KeyA), 60000);
+                app.WaitLogged(Job.Ok(StringsResource.Change_Card_KeyA), 60000);
                 WaitIdle(app);
-                Assert.Equal(!ignore, app.Logged(Done(StringsResource.Writing_template)));
+                Assert.Equal(!ignore, app.Logged(Job.Ok(StringsResource.Writing_template)));
                 Assert.DoesNotContain(StringsResource.Finger_verified_successfully, app.Log());
                 SimulatedCard card = app.Programmer.Card;
                 Assert.Equal(new byte[] { 0xD2, 0x04, 0x00 }, card.Blocks[1].Take(3));
@@ -149,10 +137,10 @@ namespace UsbApp.Tests
                 Choose(app, "Program", Enums.enOperationsOnCards.ProgramTemplateAndKey, New,
                     () => app.Get<RadioButton>("radRelevantSectors").Checked = true);
                 Press(app);
-                app.WaitLogged(Done(StringsResource.Change_Card_KeyA), 60000);
+                app.WaitLogged(Job.Ok(StringsResource.Change_Card_KeyA), 60000);
                 WaitIdle(app);
                 Assert.Contains(StringsResource.Finger_verified_successfully, app.Log());
-                Assert.DoesNotContain(Done(StringsResource.Write_Block), app.Log());
+                Assert.DoesNotContain(Job.Ok(StringsResource.Write_Block), app.Log());
                 Assert.Equal(new byte[16], app.Programmer.Card.Blocks[1]);
                 Assert.Equal(app.Programmer.Template(1), OnCard(app, 1));
                 AssertKeys(app, 7);
@@ -223,7 +211,7 @@ namespace UsbApp.Tests
 
                 app.Programmer.WrongCaptures = 1;
                 Press(app);
-                app.WaitLogged(Done(StringsResource.Writing_template), 60000);
+                app.WaitLogged(Job.Ok(StringsResource.Writing_template), 60000);
                 WaitIdle(app);
                 Assert.Equal(4, app.Log().Count(r => r.StartsWith(StringsResource.Wrong_capture_Place_finger)));
                 Assert.Equal(app.Programmer.Template(1), OnCard(app, 1));
@@ -259,7 +247,7 @@ namespace UsbApp.Tests
                         Assert.Equal(before, OnCard(app, 1));
                     }
                 }
-                app.WaitLogged(Done(StringsResource.Writing_template), 60000);
+                app.WaitLogged(Job.Ok(StringsResource.Writing_template), 60000);
                 WaitIdle(app);
                 Assert.Equal(new byte[] { 0xD2, 0x04, 0x00 }, card.Blocks[1].Take(3));
                 Assert.Equal(app.Programmer.Template(1), OnCard(app, 1));
