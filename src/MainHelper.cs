@@ -240,17 +240,22 @@ namespace UsbApp
         }
 
         /// <summary>
-        /// Commits the number typed in the box to Value, kept within Minimum and Maximum. Text
-        /// that is not a number yet (such as an empty box) leaves Value as it is.
+        /// Commits the number typed in the box to Value, kept within Minimum and Maximum, once the
+        /// key being handled is in the text: the key events come before it, so the commit waits
+        /// for the box's own handling of the key. Text that is not a number yet (such as an empty
+        /// box) leaves Value as it is.
         /// </summary>
         public static void NumericUpDownRefresh(NumericUpDown num)
         {
-            decimal value;
-            if (!decimal.TryParse(num.Text, out value))
-                return;
-            value = Math.Min(Math.Max(value, num.Minimum), num.Maximum);
-            if (value != num.Value)
-                num.Value = value;
+            num.BeginInvoke(new Action(() =>
+            {
+                decimal value;
+                if (!decimal.TryParse(num.Text, out value))
+                    return;
+                value = Math.Min(Math.Max(value, num.Minimum), num.Maximum);
+                if (value != num.Value)
+                    num.Value = value;
+            }));
         }
 
         /// <summary>
@@ -285,12 +290,15 @@ namespace UsbApp
 
         /// <summary>
         /// Runs when the firmware dialog closes while programming is still going: logs the
-        /// interruption in the main window and returns the program to idle.
+        /// interruption in the main window and returns the program to idle. The programmer's
+        /// answer to the last packet sent is let in while idle, so that it is not taken for the
+        /// answer to the command that follows.
         /// </summary>
         public static void FirmwareProgrammingInterrupted()
         {
             Globals.frmSniffer.AddMessage(StringsResource.Firmware_programming_interrupted_by_user);
             Globals.frmSniffer.StatusProgramDefault(false);
+            Application.DoEvents();
         }
 
         /// <summary>

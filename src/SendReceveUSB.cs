@@ -37,6 +37,9 @@ namespace UsbApp
         {            
             decimal add;
             decimal add1;
+            // A capture belongs to a running fingerprint job: once a stop has ended it, none is sent.
+            if (CommandLine == Enums.enCommandLine.Capture && !Globals.StatusProgram.StartProgram)
+                return false;
             try
             {
                 if (Globals.frmSniffer.FindDevice()) // found USB device

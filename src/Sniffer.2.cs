@@ -413,8 +413,9 @@ namespace UsbApp
         private void AddCaptureTimeMessage()
         {
             // DoEvents is needed here because the callers block the UI thread with Thread.Sleep
-            // around this call.
-            Application.DoEvents();
+            // around this call. A Stop it lets in ends the job: no prompt, and no capture is sent.
+            if (JobStopped())
+                return;
             if (!rad2PerCard.Checked)
             {
                 if (tabMain.SelectedTab.Name == "tabSwipeReader")
@@ -452,6 +453,22 @@ namespace UsbApp
                 }
             }
 
+        }
+
+        /// <summary>
+        /// Lets the clicks waiting on the UI thread run. When one of them was Stop, waits for the
+        /// stop's reply (or tmrAsk giving up on it), which returns the program to idle, and returns
+        /// true: nothing more of the job may be sent or logged.
+        /// </summary>
+        private bool JobStopped()
+        {
+            Application.DoEvents();
+            while (Globals.CommandStructure.CommandLine == Enums.enCommandLine.StopOperation)
+            {
+                Thread.Sleep(50);
+                Application.DoEvents();
+            }
+            return !Globals.StatusProgram.StartProgram;
         }
 
         /// <summary>
@@ -859,6 +876,8 @@ namespace UsbApp
 
                     if (bo)
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
+                    else
+                        StatusProgramDefault(false);
                     break;
                 default:
                     AddMessage(StringsResource.Wrong_data);

@@ -397,12 +397,14 @@ namespace UsbApp
                     ReceiveTestTemplateBeforeWriteCardNotEmpty();
                     break;
                 case Enums.enCommandLineResponse.NoCard:
-                    // If the user cancels the no-card prompt, nothing calls StatusProgramDefault
-                    // here.
                     bo = MainHelper.ShowMessageBooxRetry(StringsResource.Card_not_found_Place_the_card, this);
                     if (bo)
                     {
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
+                    }
+                    else
+                    {
+                        StatusProgramDefault(false);
                     }
                     break;
                 case Enums.enCommandLineResponse.WrongKeyA:
@@ -423,11 +425,13 @@ namespace UsbApp
         {
             Enums.enCommandLineResponse res = (Enums.enCommandLineResponse)rec[1];
             // On the capacitive reader the user must lift the finger before the next capture.
-            // DoEvents lets the message appear before the one-second block.
+            // DoEvents lets the message appear before the one-second block; a Stop it lets in
+            // ends the job here.
             if (tabMain.SelectedTab.Name == "tabCapacityReader")
             {
                 AddMessage(StringsResource.RemoveYourFinger);
-                Application.DoEvents();
+                if (JobStopped())
+                    return true;
                 System.Threading.Thread.Sleep(1000);
             }
             switch (res)

@@ -815,7 +815,7 @@ namespace UsbApp
                     if (!MainHelper.txtKeyAValid(ref txtNewKey))
                         return;
                     Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbFingerOperations.SelectedIndex);
-                    Send_SetKeyA(txtNewKey.Text);
+                    Send_SetKeyA(tKeyA);
                     return;
                 case Enums.enOperationsOnCards.ReadIDfromUserCard:
                 case Enums.enOperationsOnCards.ProgramIDintoUserCard:

@@ -72,7 +72,7 @@ namespace UsbApp
                 case Enums.enOperationsOnCards.ReadConfigurationCard:
                     if (!MainHelper.txtKeyAValid(ref txtNewKey)) { return; }
                     Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
-                    Send_SetKeyA(txtNewKey.Text);
+                    Send_SetKeyA(tKeyA);
                     return;
 
                 case Enums.enOperationsOnCards.ReadIDfromUserCard:

@@ -555,7 +555,8 @@ namespace UsbApp
                             return;
                         }
                         Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortedList.GetKey(cmbSectorOperations.SelectedIndex);
-                        Send_SetKeyA(txtNewKey.Text);
+                        // A configuration card opens with tKeyA, the key its programming gave it.
+                        Send_SetKeyA(Globals.CommandStructure.OperationsOnCards == Enums.enOperationsOnCards.ReadConfigurationCard ? tKeyA : txtNewKey.Text);
                         return;
                     }
                 case Enums.enOperationsOnCards.ProgramIDintoUserCard:

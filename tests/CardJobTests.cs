@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using UsbApp.Properties;
 using UsbLibrary;
@@ -49,6 +52,28 @@ namespace UsbApp.Tests
             else if (control is NumericUpDown num) num.Value = Convert.ToDecimal(value);
             else if (control is ComboBox combo) combo.SelectedIndex = (int)value;
             else control.Text = (string)value;
+        }
+
+        /// <summary>
+        /// Clicks in the control as X input (xdotool on the test's display), then gives xdotool the
+        /// further input in then (such as keys to type).
+        /// </summary>
+        public static void Click(Control control, string then = "")
+        {
+            Point at = (Point)control.Invoke(new Func<Point>(() => control.PointToScreen(new Point(control.Width / 3, control.Height / 2))));
+            using (Process xdotool = Process.Start("xdotool", $"mousemove {at.X} {at.Y} click 1 {then}"))
+                xdotool.WaitForExit();
+        }
+
+        /// <summary>
+        /// Types into a box as a user does: a click in it, all it holds selected, the keys, then a
+        /// click on the control named then (such as Start).
+        /// </summary>
+        public static void Type(TheProgram app, string box, string keys, string then)
+        {
+            Click(app.Get<Control>(box), "key ctrl+a type --delay 50 " + keys);
+            Thread.Sleep(300);
+            Click(app.Get<Control>(then));
         }
 
         /// <summary>The value a field shows, as Set takes it.</summary>
@@ -127,7 +152,7 @@ namespace UsbApp.Tests
         }
 
         [Theory]
-        [InlineData(0, 77, 3, 4660, new byte[] { 0x34, 0x12, 77 })]                         // Wiegand 26, separate facility 77
+        [InlineData(0, 77, 3, 7, new byte[] { 7, 0, 77 })]                                   // Wiegand 26, separate facility 77
         [InlineData(7, 0, 2, 0x01020304050607, new byte[] { 7, 6, 5, 4, 3, 2, 1 })]           // Wiegand 56
         public void ProgramsAnIdIntoAUserCardAndReadsItBack(int format, int facility, int byteNumber, long id, byte[] written)
         {
@@ -137,8 +162,8 @@ namespace UsbApp.Tests
                 Job.Set(app, "cmbFormat", format, "txtNewKey", Job.NewKey, "numSector", 2, "numBlock", 1, "numByteNumber", byteNumber);
                 if (facility > 0)
                     Job.Set(app, "chkSectorSeparateFacility", true, "numSectorSeparateFacility", facility);
-                Job.Set(app, "numSectorCardID", id);
-                Job.Run(app, Job.Sector, Job.Ok(StringsResource.Write_Block));
+                Job.Type(app, "numSectorCardID", id.ToString(), "btnSectorStart");
+                app.WaitLogged(Job.Ok(StringsResource.Write_Block), 30000);
                 Assert.Equal(written, Job.Bytes(app.Programmer.Card, 9, byteNumber, written.Length));
                 Assert.True(Job.Empty(app.Programmer.Card, 10));
 

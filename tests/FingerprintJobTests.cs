@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using UsbApp.Properties;
 using UsbLibrary;
@@ -26,6 +27,7 @@ namespace UsbApp.Tests
             return new TheProgram(p =>
             {
                 p.FirmwareName = swipe ? "CPR-25 v2.1" : "CPR-26 v1.4";
+                p.SensorDelay = 100;
                 setup?.Invoke(p);
             });
         }
@@ -169,27 +171,40 @@ namespace UsbApp.Tests
                 app.WaitLogged(StringsResource.No_match_finger, 30000);
                 WaitIdle(app);
                 Assert.Equal(2, app.Log().Count(r => r == StringsResource.Finger_verified_successfully));
+
+                // No card: Cancel on the prompt ends the job.
+                app.Programmer.Card = null;
+                Press(app);
+                TheProgram.Answer(StringsResource.Card_not_found_Place_the_card, DialogResult.Cancel, 30000);
+                WaitIdle(app);
             }
         }
 
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void StartPressedAgainDuringCaptureStopsTheJob(bool swipe)
+        [InlineData(true, true)]
+        [InlineData(false, false)]
+        public void StartPressedAgainStopsTheJob(bool swipe, bool inThePauseBeforeTheCapture)
         {
             using (var app = Open(swipe, p => p.SensorDelay = 3000))
             {
                 Choose(app, "Program", Enums.enOperationsOnCards.ProgramIDandTemplate, New);
+                Button start = app.Get<Button>("btn" + Prefix(app) + "Start");
                 Press(app);
-                // Stop once the capture prompt shows (the button says Stop from a second before).
-                string prompt = (swipe ? StringsResource.Swipe_finger : StringsResource.Place_finger) + " 1";
-                app.WaitFor(() => app.Log().Any(r => r.StartsWith(prompt)) && app.Get<Button>("btn" + Prefix(app) + "Start").Text == StringsResource.Stop, 30000);
+                // The button says Stop from a second before the first capture prompt.
+                string prompt = swipe ? StringsResource.Swipe_finger : StringsResource.Place_finger;
+                if (inThePauseBeforeTheCapture)
+                    app.WaitFor(() => start.Text == StringsResource.Stop, 30000, direct: true);
+                else
+                    app.WaitFor(() => app.Log().Any(r => r.StartsWith(prompt + " 1")) && start.Text == StringsResource.Stop, 30000);
                 Press(app);
                 app.WaitLogged(StringsResource.Process_stopped);
                 WaitIdle(app);
+                Thread.Sleep(1500);
                 Assert.Contains(app.Log(), r => r.EndsWith(StringsResource.interrupted_by_user));
+                Assert.Equal(inThePauseBeforeTheCapture ? 0 : 1, app.Log().Count(r => r.StartsWith(prompt)));
                 lock (app.Programmer.Reports)
                     Assert.Equal(new byte[] { 0x0C, 1 }, app.Programmer.Reports.Last().Skip(1).Take(2));
+                Assert.Equal(inThePauseBeforeTheCapture ? 0 : 1, Job.CommandsSent(app, 0x10));
                 Assert.Equal(new byte[app.Programmer.TemplateLength], OnCard(app, 1));
                 AssertKeys(app, -1);
             }

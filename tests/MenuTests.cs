@@ -21,7 +21,7 @@ namespace UsbApp.Tests
                 TheProgram.On(about, () =>
                 {
                     Assert.Equal("USB Card Programmer", TheProgram.Get<Label>(about, "lblProductName").Text);
-                    Assert.Contains("1.0.0", TheProgram.Get<Label>(about, "lblVersion").Text);
+                    Assert.Equal("1.0.0", TheProgram.Get<Label>(about, "lblVersion").Text);
                     TheProgram.Get<Button>(about, "btnOK").PerformClick();
                 });
                 app.WaitFor(() => !about.Visible);
@@ -101,6 +101,7 @@ namespace UsbApp.Tests
         {
             byte[] image = Enumerable.Range(0, length).Select(i => (byte)(i * 7)).ToArray();
             Encoding.ASCII.GetBytes(hardware).CopyTo(image, 16);
+            Encoding.ASCII.GetBytes("CRC").CopyTo(image, 9 * 64);    // the 10th packet begins like a CRC report
             string path = Path.Combine(Path.GetTempPath(), hardware + "-" + length + ".bin");
             File.WriteAllBytes(path, image);
             return path;
@@ -137,7 +138,7 @@ namespace UsbApp.Tests
         {
             using (var app = new TheProgram(p => p.FirmwareName = "CPR-26 v1.4"))
             {
-                Program(app, BinFile("CPR-25", 100));
+                Program(app, BinFile("CPR-25", 1000));
                 app.WaitLogged(StringsResource.BINFileSelectedIsNotCompatibleWithHardware);
                 Assert.Null(app.Programmer.FirmwareImage);
             }
@@ -148,10 +149,13 @@ namespace UsbApp.Tests
         {
             using (var app = new TheProgram(p => p.FirmwareName = "CPR-26 v1.4"))
             {
-                frmFirmwareProgramming form = Program(app, BinFile("CPR-26", 64 * 4000));
+                frmFirmwareProgramming form = Program(app, BinFile("CPR-26", 64 * 20000));
                 app.WaitFor(() => TheProgram.Get<ProgressBar>(form, "prgFirmware").Value > 0);
-                TheProgram.On(form, form.Close);
+                Job.Click(TheProgram.Get<Button>(form, "btnClose"));
                 app.WaitLogged(StringsResource.Firmware_programming_interrupted_by_user);
+                // The version is asked again, and the programmer answers it with its name.
+                app.WaitFor(() => app.Log().Count(r => r == StringsResource.Firmware_Version + "  CPR-26 v1.4 " + StringsResource.detected) == 2);
+                Assert.Equal(2, app.Log().Count(r => r.StartsWith(StringsResource.Firmware_Version)));
                 Assert.Null(app.Programmer.FirmwareImage);
             }
         }

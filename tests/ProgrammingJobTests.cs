@@ -14,7 +14,8 @@ namespace UsbApp.Tests
 
         /// <summary>
         /// P1 then C1 on one tab: the user fills the settings (each must be there to fill), programs a
-        /// blank card, changes the fields, reads the card back with its key A and finds the settings.
+        /// blank card, changes the fields, reads the card back with the key boxes as programming left
+        /// them and finds the settings.
         /// </summary>
         private static void ProgramAndReadBack(TheProgram app, string tab, string mode, object[] settings, object[] others, string readRow)
         {
@@ -34,7 +35,6 @@ namespace UsbApp.Tests
 
             Job.Choose(app, tab, "Card", Enums.enOperationsOnCards.ReadConfigurationCard);
             Job.Set(app, others);
-            Job.Set(app, "txtNewKey", "000000000000");
             Job.Run(app, tab, readRow, 60000);
             for (int i = 0; i < settings.Length; i += 2)
                 Assert.True(settings[i + 1].ToString() == Job.Get(app, (string)settings[i]).ToString(), settings[i] + " = " + Job.Get(app, (string)settings[i]));
