@@ -32,6 +32,9 @@ namespace UsbApp.Tests
             WaitFor(() => Globals.frmSniffer != null && Globals.frmSniffer.IsHandleCreated, direct: true);
             Form = Globals.frmSniffer;
             WaitFor(() => Form.Visible);
+            // With no window manager each new window opens 22 pixels further down and right, in
+            // the end past the screen's edge, where no click reaches it.
+            Do(() => Form.Location = System.Drawing.Point.Empty);
             if (Programmer.Attached)
                 WaitFor(() => Log().Any(row => row.StartsWith(StringsResource.Firmware_Version)), 20000);
         }
