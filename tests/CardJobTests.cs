@@ -71,7 +71,7 @@ namespace UsbApp.Tests
         /// </summary>
         public static void Type(TheProgram app, string box, string keys, string then)
         {
-            Click(app.Get<Control>(box), "key ctrl+a type --delay 50 " + keys);
+            Click(app.Get<Control>(box), "sleep 0.3 key ctrl+a type --delay 50 " + keys);
             Thread.Sleep(300);
             Click(app.Get<Control>(then));
         }
