@@ -54,24 +54,30 @@ namespace UsbApp.Tests
             else control.Text = (string)value;
         }
 
-        /// <summary>
-        /// Clicks in the control as X input (xdotool on the test's display), then gives xdotool the
-        /// further input in then (such as keys to type).
-        /// </summary>
-        public static void Click(Control control, string then = "")
+        /// <summary>Gives xdotool input for the test's display (clicks, keys).</summary>
+        private static void Xdotool(string input)
         {
-            Point at = (Point)control.Invoke(new Func<Point>(() => control.PointToScreen(new Point(control.Width / 3, control.Height / 2))));
-            using (Process xdotool = Process.Start("xdotool", $"mousemove {at.X} {at.Y} click 1 {then}"))
+            using (Process xdotool = Process.Start("xdotool", input))
                 xdotool.WaitForExit();
         }
 
+        /// <summary>Clicks in the control as X input.</summary>
+        public static void Click(Control control)
+        {
+            Point at = (Point)control.Invoke(new Func<Point>(() => control.PointToScreen(new Point(control.Width / 3, control.Height / 2))));
+            Xdotool($"mousemove {at.X} {at.Y} click 1");
+        }
+
         /// <summary>
-        /// Types into a box as a user does: a click in it, all it holds selected, the keys, then a
-        /// click on the control named then (such as Start).
+        /// Types into a box as a user does: a click in it, once it has the focus all it holds
+        /// selected and the keys, then a click on the control named then (such as Start).
         /// </summary>
         public static void Type(TheProgram app, string box, string keys, string then)
         {
-            Click(app.Get<Control>(box), "sleep 0.3 key ctrl+a type --delay 50 " + keys);
+            Control field = app.Get<Control>(box);
+            Click(field);
+            app.WaitFor(() => field.ContainsFocus);
+            Xdotool("key ctrl+a type --delay 50 " + keys);
             Thread.Sleep(300);
             Click(app.Get<Control>(then));
         }

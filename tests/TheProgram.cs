@@ -19,6 +19,10 @@ namespace UsbApp.Tests
         public readonly SimulatedProgrammer Programmer;
         public Sniffer Form { get; private set; }
 
+        // Mono's X input method breaks when windows live on several threads in turn, as each test's
+        // program does here: native crashes, and key combinations sent to the wrong window.
+        static TheProgram() { Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled"); }
+
         public TheProgram(Action<SimulatedProgrammer> setup = null)
         {
             Programmer = new SimulatedProgrammer();
