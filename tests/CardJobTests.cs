@@ -75,9 +75,19 @@ namespace UsbApp.Tests
         public static void Type(TheProgram app, string box, string keys, string then)
         {
             Control field = app.Get<Control>(box);
+            TextBoxBase text = field as TextBoxBase ?? app.Do(() => field.Controls.OfType<TextBoxBase>().First());
             Click(field);
             app.WaitFor(() => field.ContainsFocus);
-            Xdotool("key ctrl+a type --delay 50 " + keys);
+            // Mono clears a held Ctrl on an X focus-out event, which without a window manager can
+            // come between the keys; in long runs Ctrl+A was seen not to take, so it is pressed
+            // again until the whole text is selected.
+            for (int tries = 1; ; tries++)
+            {
+                Xdotool("key ctrl+a");
+                try { app.WaitFor(() => text.SelectionLength == text.TextLength, 1000); break; }
+                catch (TimeoutException) when (tries < 3) { }
+            }
+            Xdotool("type --delay 50 " + keys);
             Thread.Sleep(300);
             Click(app.Get<Control>(then));
         }
