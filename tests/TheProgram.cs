@@ -19,8 +19,8 @@ namespace UsbApp.Tests
         public readonly SimulatedProgrammer Programmer;
         public Sniffer Form { get; private set; }
 
-        // Mono's X input method breaks when windows live on several threads in turn, as each test's
-        // program does here: native crashes, and key combinations sent to the wrong window.
+        // Mono's X input method can crash in native code when windows live on several threads in
+        // turn, as each test's program does here (Mono bug 28047).
         static TheProgram() { Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled"); }
 
         public TheProgram(Action<SimulatedProgrammer> setup = null)
