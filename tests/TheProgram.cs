@@ -23,8 +23,15 @@ namespace UsbApp.Tests
         // turn, as each test's program does here (Mono bug 28047).
         static TheProgram() { Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled"); }
 
+        // The UI thread of the program started last: a program starts only once it has ended.
+        // With two programs' threads alive at once, Mono's X driver was seen to crash in its
+        // handling of one thread's window events (a NullReferenceException in Hwnd.AddInvalidArea).
+        private static Thread last;
+
         public TheProgram(Action<SimulatedProgrammer> setup = null)
         {
+            if (last != null && !last.Join(30000))
+                throw new TimeoutException("the program started before did not end");
             Programmer = new SimulatedProgrammer();
             setup?.Invoke(Programmer);
             SimulatedProgrammer.Current = Programmer;
@@ -33,6 +40,7 @@ namespace UsbApp.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
+            last = ui;
             WaitFor(() => Globals.frmSniffer != null && Globals.frmSniffer.IsHandleCreated, direct: true);
             Form = Globals.frmSniffer;
             WaitFor(() => Form.Visible);
@@ -128,8 +136,14 @@ namespace UsbApp.Tests
                 box.Invoke(new Action(box.Close));
             WaitFor(() => !OpenForms().Any(f => f.Modal), direct: true);
             Thread.Sleep(500);
-            Do(() => Form.Close());
-            ui.Join(10000);
+            // Closed once the program's loop is idle: Mono's Application.DoEvents takes the quit
+            // message that closing the main form posts, so a close in one of the program's
+            // DoEvents pauses (such as the one after a disconnect) left its loop running.
+            EventHandler close = null;
+            close = (sender, e) => { Application.Idle -= close; Form.Close(); };
+            Do(() => Application.Idle += close);
+            if (!ui.Join(10000))
+                throw new TimeoutException("the program did not end");
         }
     }
 }
