@@ -72,6 +72,7 @@ namespace UsbApp
 
                 switch (CommandLine)
                 {
+                    case Enums.enCommandLine.Test:               // 0
                     case Enums.enCommandLine.Capture:             // 1                        
                     case Enums.enCommandLine.ReadSerialNumber:    // A
                     case Enums.enCommandLine.WriteMasterCard:

@@ -258,6 +258,8 @@ namespace UsbApp
 
                             if (rec[6] == 1)
                                 chkBell.Checked = true;
+                            else
+                                chkBell.Checked = false;
                         }
                         else
                             chkAuxInput.Checked = false;

@@ -335,6 +335,7 @@ namespace UsbApp
                         break;
                     case "tabCapacityReader":
                         num1FingerSector.Maximum = 5;
+                        num2FingerSector.Maximum = 5;
                         break;
                 }
             }
@@ -409,9 +410,12 @@ namespace UsbApp
             numFacility.Visible = false;
             lblFacil.Visible = false;
             panNumReaders.Visible = false;
-            // A new panel is added to the tab each time this runs.
-            CPR27panel userControl = new CPR27panel();
-            tabCNReader.Controls.Add(userControl);
+            // The panel is added the first time the tab is selected and kept after that.
+            if (tabCNReader.Controls.Count == 0)
+            {
+                CPR27panel userControl = new CPR27panel();
+                tabCNReader.Controls.Add(userControl);
+            }
         }
         
         private void numSector_ValueChanged(object sender, EventArgs e)

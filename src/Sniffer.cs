@@ -313,7 +313,7 @@ namespace UsbApp
             }
             if (sMessages.Length > 0)
             {
-                sMessages = sMessages + "'/n";
+                sMessages = sMessages + "\n";
             }
             sMessages = sMessages + ex.Message;
         }

@@ -554,12 +554,12 @@ namespace UsbApp
             Globals.CommandStructure.CommandLine = Enums.enCommandLine.ReadSerialNumber;
             Globals.CommandStructure.OperationsOnCards = Enums.enOperationsOnCards.ReadSerialNumberAndCardTypeCapacity;
             Globals.CommandStructure.CaptureStep = 0xFF;
-            SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
-            while (Globals.CommandStructure.CaptureStep == 0xFF)
+            // The answer is waited for as long as it takes; without a send none comes.
+            bool sent = SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
+            while (sent && Globals.CommandStructure.CaptureStep == 0xFF)
             {
                 Thread.Sleep(500);
                 Application.DoEvents();
-                break;
             }
 
             if (Globals.CommandStructure.CaptureStep == 0xFFFF)

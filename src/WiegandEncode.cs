@@ -390,9 +390,9 @@ namespace UsbApp
             if (num % 2 > 0)
                 parity2 = false;
 
-            // The first byte carries the card MSB and the next bits, with parity1 at bit 3 and
-            // zeros above it.
-            bool[] b1 = { benCard[15], benCard[0], benCard[1], parity1, false, false, false, false };
+            // The first byte carries the card's top four bits (34 down to 31), with parity1 at
+            // bit 4 and zeros above it.
+            bool[] b1 = { benCard[15], benCard[0], benCard[1], benCard[2], parity1, false, false, false };
             BitArray newData = new BitArray(b1);
             output[j++] = ConvertToByte(newData);
             bool[] b2 = { benCard[23], benCard[8], benCard[9], benCard[10], benCard[11], benCard[12], benCard[13], benCard[14] };
@@ -469,13 +469,13 @@ namespace UsbApp
             if (num % 2 > 0)
                 parity2 = false;
 
-            bool[] b1 = { benCard[15], benCard[0], benCard[1], parity1, false, false, false, false };
+            bool[] b1 = { benFacility[4], benFacility[5], benFacility[6], benFacility[7], parity1, false, false, false };
             BitArray newData = new BitArray(b1);
             output[j++] = ConvertToByte(newData);
-            bool[] b2 = { benFacility[14], benFacility[13], benFacility[12], benFacility[11], benFacility[10], benFacility[11], benFacility[12], benCard[13] };
+            bool[] b2 = { benFacility[12], benFacility[13], benFacility[14], benFacility[15], benFacility[0], benFacility[1], benFacility[2], benFacility[3] };
             newData = new BitArray(b2);
             output[j++] = ConvertToByte(newData);
-            bool[] b3 = { benCard[7], false, false, false, false, false, false, benFacility[15] };
+            bool[] b3 = { benCard[7], false, false, false, benFacility[8], benFacility[9], benFacility[10], benFacility[11] };
             newData = new BitArray(b3);
             output[j++] = ConvertToByte(newData);
             bool[] b4 = { benCard[15], benCard[0], benCard[1], benCard[2], benCard[3], benCard[4], benCard[5], benCard[6] };

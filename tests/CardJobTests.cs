@@ -150,11 +150,17 @@ namespace UsbApp.Tests
                 Assert.Equal("04112233445566", Job.Get(app, "txtSectorSerial"));
                 Assert.Equal(true, Job.Get(app, "radMifare4K"));
 
-                // 4K is now chosen: a job on sector 33 first probes the card, then writes block 128 + 16 + 3.
+                // 4K is now chosen: a job on sector 33 first probes the card, then writes block 128 + 16 + 3,
+                // also when the probe's answer takes a second (the programmer held meanwhile).
                 int reads = Job.CommandsSent(app, 0x9A);
                 Job.Choose(app, Job.Sector, "Card", ProgramID);
                 Job.Set(app, "txtNewKey", Job.NewKey, "numSector", 33, "numBlock", 3, "numByteNumber", 0, "numSectorCardID", 4242);
-                Job.Run(app, Job.Sector, Job.Ok(StringsResource.Write_Block));
+                lock (app.Programmer.Reports)
+                {
+                    Job.Start(app, Job.Sector);
+                    Thread.Sleep(1000);
+                }
+                app.WaitLogged(Job.Ok(StringsResource.Write_Block), 30000);
                 Assert.Equal(new byte[] { 0x92, 0x10, 0 }, Job.Bytes(app.Programmer.Card, 147, 0, 3));
                 Assert.Equal(reads + 1, Job.CommandsSent(app, 0x9A));
 

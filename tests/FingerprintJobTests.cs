@@ -108,6 +108,10 @@ namespace UsbApp.Tests
         {
             using (var app = Open(swipe: false))
             {
+                // From 4K back to 1K both finger sectors keep within the 1K card (11 sectors from 5 on).
+                Job.Choose(app, Job.Capacity, "Program", Enums.enOperationsOnCards.ProgramIDandTemplate);
+                Job.Set(app, "radMifare4K", true, "radMifare1K", true);
+                Assert.Equal(5m, app.Do(() => app.Get<NumericUpDown>("num2FingerSector").Maximum));
                 // The template spans 11 sectors here; no verify, new key on the relevant sectors.
                 // Ignore: no capture, the mark in the duress block, new key on all sectors.
                 Choose(app, "Program", Enums.enOperationsOnCards.ProgramIDandTemplate, New, () =>

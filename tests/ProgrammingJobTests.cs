@@ -77,6 +77,7 @@ namespace UsbApp.Tests
             "numOfReaders", 300, "chkCapacityLockoutTries", true, "numCapacityLockoutTries", 3, "numCapacityLockoutDuration", 2, "numSector", 2, "numBlock", 1, "numByteNumber", 3 },
             new object[] { "cmbType", 1, "numLock", 1, "chkAuxInput", false, "radToggle", true, "numAux", 1, "chkBell", false, "chkDefault", false, "numOfReaders", 1,
             "chkCapacityLockoutTries", false, "numSector", 5, "numBlock", 0, "numByteNumber", 0 })]
+        [InlineData("radOneToOne", 1, new object[] { "cmbType", 0, "chkAuxInput", true, "radToggle", true, "chkBell", false }, new object[] { "radTime", true, "chkBell", true })]
         [InlineData("radOneToMany", 2, new object[] { "cmbType", 1, "chkCapacityLED", true, "chkCapacityBuzzer", true, "chkCapacityFailedOperation", true, "chkDefault", true, "numOfReaders", 12 },
             new object[] { "cmbType", 0, "chkCapacityLED", false, "chkCapacityBuzzer", false, "chkCapacityFailedOperation", false, "chkDefault", false, "numOfReaders", 1 })]
         [InlineData("radMatch", 3, new object[] { "chkCapacityLED", true, "numOfReaders", 2, "numSector", 4, "numBlock", 2, "numByteNumber", 1 },

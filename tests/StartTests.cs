@@ -22,6 +22,9 @@ namespace UsbApp.Tests
                 app.WaitLogged(StringsResource.Firmware_Version + "  " + firmware + " " + StringsResource.detected);
                 Assert.Equal(StringsResource.Connected, app.Do(() => app.Get<ToolStripStatusLabel>("lblStatus").Text));
                 Assert.Equal(tabs.OrderBy(t => t), Tabs(app).OrderBy(t => t));
+                // The Test command (0) goes out to the programmer.
+                Assert.True(app.Do(() => SendReceveUSB.SendData(Enums.enCommandLine.Test)));
+                app.WaitFor(() => Job.CommandsSent(app, 0) == 1);
             }
         }
 

@@ -24,15 +24,13 @@ namespace UsbApp.Tests
             Assert.Equal(new byte[] { 34, 0x02, 0x24, 0x69, 0x57, 0x9B }, WiegandEncode.Write34Bits(0x1234ABCD, false));
             Assert.Equal(new byte[] { 34, 0x9B, 0x57, 0x69, 0x24, 0x02 }, WiegandEncode.Write34Bits(0x1234ABCD, true));
 
-            // 37A: card 0x2ABCD1234; even parity over card bits 33-17 (0 here), odd over bits 17-0.
-            // 0000 0 1010101011110011010001001000110100 1
-            Assert.Equal(new byte[] { 37, 0x05, 0x57, 0x9A, 0x24, 0x69 }, WiegandEncode.Write37ABits(0x2ABCD1234));
+            // 37A: the 35-bit card 0x6ABCD1234; even parity over card bits 34-17, odd over bits 17-0.
+            // 000 1 11010101011110011010001001000110100 1
+            Assert.Equal(new byte[] { 37, 0x1D, 0x57, 0x9A, 0x24, 0x69 }, WiegandEncode.Write37ABits(0x6ABCD1234));
 
-            // 37B: facility 0x1234 (odd count: even parity bit 1), card 0xA45B (even count: odd parity bit 1).
-            // Byte 1 is 0000 P CCC with card bits 9-7 (0 here); bytes 4-5 end the frame CCCCCCCCCCCCCCC P
-            // with card bits 14-0. Bytes 2-3 are not checked.
-            byte[] b37 = WiegandEncode.Write37BBits(0xA45B, 0x1234);
-            Assert.Equal(new byte[] { 37, 0x08, 0x48, 0xB7 }, new[] { b37[0], b37[1], b37[4], b37[5] });
+            // 37B: facility 0x1234 in 16 bits, card 0xA45B in 19; even parity over the facility, odd over the card.
+            // 000 1 0001001000110100 0001010010001011011 1
+            Assert.Equal(new byte[] { 37, 0x11, 0x23, 0x41, 0x48, 0xB7 }, WiegandEncode.Write37BBits(0xA45B, 0x1234));
 
             // 38: issue 7, facility 0xA3C, card 0x9B5E3; odd parity over issue, facility and card bits 19-17,
             // even over card bits 17-0, then even parity over all of it.
