@@ -108,19 +108,19 @@ namespace UsbApp.Tests
         {
             using (var app = Open(swipe: false))
             {
-                // From 4K back to 1K both finger sectors keep within the 1K card (11 sectors from 5 on).
-                Job.Choose(app, Job.Capacity, "Program", Enums.enOperationsOnCards.ProgramIDandTemplate);
-                Job.Set(app, "radMifare4K", true, "radMifare1K", true);
-                Assert.Equal(5m, app.Do(() => app.Get<NumericUpDown>("num2FingerSector").Maximum));
                 // The template spans 11 sectors here; no verify, new key on the relevant sectors.
                 // Ignore: no capture, the mark in the duress block, new key on all sectors.
                 Choose(app, "Program", Enums.enOperationsOnCards.ProgramIDandTemplate, New, () =>
                 {
+                    app.Get<RadioButton>("radMifare4K").Checked = true;
+                    app.Get<RadioButton>("radMifare1K").Checked = true;
                     app.Get<NumericUpDown>("numCapacityCardID").Value = 1234;
                     app.Get<CheckBox>("chkIgnore").Checked = ignore;
                     app.Get<CheckBox>("chkVerify").Checked = false;
                     app.Get<RadioButton>(ignore ? "radAllSectors" : "radRelevantSectors").Checked = true;
                 });
+                // From 4K back to 1K both finger sectors keep within the 1K card (11 sectors from 5 on).
+                Assert.Equal(5m, app.Do(() => app.Get<NumericUpDown>("num2FingerSector").Maximum));
                 Press(app);
                 app.WaitLogged(Job.Ok(StringsResource.Change_Card_KeyA), 60000);
                 WaitIdle(app);
