@@ -35,8 +35,8 @@ namespace UsbApp
         }
         public static bool SendData(Enums.enCommandLine CommandLine)     ////5
         {            
-            decimal add;
-            decimal add1;
+            decimal sector;
+            decimal block;
             // A capture belongs to a running fingerprint job: once a stop has ended it, none is sent.
             if (CommandLine == Enums.enCommandLine.Capture && !Globals.StatusProgram.StartProgram)
                 return false;
@@ -47,8 +47,8 @@ namespace UsbApp
                     // A fresh 65-byte array is made for every send, so no field from a previous
                     // command leaks in. Byte 0 always stays 0, and the payload starts at index 1.
                     Globals.CommandStructure.SendArray = new byte[65];
-                    add = 0;
-                    add1 = 0;
+                    sector = 0;
+                    block = 0;
                 }
                 else
                     return false;
@@ -95,14 +95,14 @@ namespace UsbApp
 
                     case Enums.enCommandLine.ReadTemplate:   // 0x1C                    
                     case Enums.enCommandLine.WriteTemplateUnconditional:      //D
-                        Globals.frmSniffer.GetSectorFinger(ref add, ref add1);
+                        Globals.frmSniffer.GetSectorFinger(ref sector, ref block);
                         Globals.CommandStructure.SendArray[1] = Byte.Parse(((int)CommandLine).ToString());
-                        Globals.CommandStructure.SendArray[2] = (byte)add;
+                        Globals.CommandStructure.SendArray[2] = (byte)sector;
                         break;
 
 
                     case Enums.enCommandLine.TestTemplateBeforeWrite:
-                        Globals.frmSniffer.GetSectorFinger(ref add, ref add1);
+                        Globals.frmSniffer.GetSectorFinger(ref sector, ref block);
                         Globals.CommandStructure.SendArray[1] = Byte.Parse(((int)CommandLine).ToString());
 
                         // LastSect is the first sector plus the template length minus one. For
@@ -176,8 +176,8 @@ namespace UsbApp
 
                     case Enums.enCommandLine.ReadBlock: // 0x82
                         Globals.CommandStructure.SendArray[1] = 0x82;
-                        Globals.frmSniffer.GetSectorBlockGUI(ref add, ref add1);
-                        Globals.CommandStructure.SendArray[2] = MainHelper.ReadBlockNumberForReadWrite(add, add1);
+                        Globals.frmSniffer.GetSectorBlockGUI(ref sector, ref block);
+                        Globals.CommandStructure.SendArray[2] = MainHelper.ReadBlockNumberForReadWrite(sector, block);
                         break;
 
 
@@ -192,8 +192,8 @@ namespace UsbApp
                         }
                         else
                         {
-                            Globals.frmSniffer.GetSectorBlockGUI(ref add, ref add1);
-                            Globals.CommandStructure.SendArray[2] = MainHelper.ReadBlockNumberForReadWrite(add, add1);
+                            Globals.frmSniffer.GetSectorBlockGUI(ref sector, ref block);
+                            Globals.CommandStructure.SendArray[2] = MainHelper.ReadBlockNumberForReadWrite(sector, block);
                         }
                         // [3] and [4] give the byte range 0..15 within the block. The loop zeroes
                         // those 16 data bytes from index 5. The array is already zero, so the loop
@@ -239,16 +239,16 @@ namespace UsbApp
                     case Enums.enCommandLine.WriteDataUnconditional:      // 0x0E
                         Globals.CommandStructure.SendArray[1] = Byte.Parse(((int)CommandLine).ToString());
 
-                        Globals.frmSniffer.GetSectorBlockGUI(ref add, ref add1);
-                        Globals.CommandStructure.SendArray[2] = MainHelper.ReadBlockNumberForReadWrite(add, add1);
+                        Globals.frmSniffer.GetSectorBlockGUI(ref sector, ref block);
+                        Globals.CommandStructure.SendArray[2] = MainHelper.ReadBlockNumberForReadWrite(sector, block);
                         
                         int ByteNum = 0;
-                        decimal add2 = 0;
-                        byte[] SendArrayTest = Globals.CommandStructure.SendArray;
+                        decimal cardIdWithFacility = 0;
+                        byte[] sendArray = Globals.CommandStructure.SendArray;
 
                         byte[] ByteArray = new byte[10];
                         int WgLen = Globals.frmSniffer.FindWiegandlength();
-                        long CardIDchr = 0;
+                        long cardId = 0;
                         string tabPageName = Globals.frmSniffer.tabMain.SelectedTab.Name;
 
                         switch( tabPageName )
@@ -256,68 +256,68 @@ namespace UsbApp
 
                             case "tabSectorReader":
 
-                                CardIDchr = Int64.Parse(Globals.frmSniffer.numSectorCardID.Value.ToString());
+                                cardId = Int64.Parse(Globals.frmSniffer.numSectorCardID.Value.ToString());
                                 // With a separate facility code, one byte of the Wiegand length
                                 // goes to the facility. The card ID fills WgLen-1 bytes, and the
                                 // facility byte follows at 5+WgLen.
                                 if (Globals.frmSniffer.IsSectorFC_Enabled())
                                     WgLen--;
-                                Globals.frmSniffer.LongToByteAry(CardIDchr, ByteArray, WgLen);
+                                Globals.frmSniffer.LongToByteAry(cardId, ByteArray, WgLen);
                                 for (int i = 0; i < WgLen; i++)
-                                    SendArrayTest[5 + i] = ByteArray[i];
+                                    sendArray[5 + i] = ByteArray[i];
 
                                 // Byte.Parse throws above 255, and the outer catch then aborts the
                                 // send.
-                                SendArrayTest[3] = Byte.Parse(Globals.frmSniffer.numByteNumber.Value.ToString());
+                                sendArray[3] = Byte.Parse(Globals.frmSniffer.numByteNumber.Value.ToString());
                                 // [4] is the last byte index: start + count - 1. For example,
                                 // start 2 and 3 ID bytes give 4. With a facility byte the range
                                 // grows by one, so the result is start + WgLen.
                                 if (!Globals.frmSniffer.IsSectorFC_Enabled())
-                                    SendArrayTest[4] = (byte)(SendArrayTest[3] + WgLen - 1);             // Last Byte
+                                    sendArray[4] = (byte)(sendArray[3] + WgLen - 1);             // Last Byte
                                 else
-                                    SendArrayTest[4] = (byte)(SendArrayTest[3] + WgLen);                 // Last Byte
+                                    sendArray[4] = (byte)(sendArray[3] + WgLen);                 // Last Byte
 
                                 if (Globals.frmSniffer.IsSectorFC_Enabled())
-                                    SendArrayTest[5 + WgLen] = Byte.Parse(Globals.frmSniffer.numSectorSeparateFacility.Value.ToString());
+                                    sendArray[5 + WgLen] = Byte.Parse(Globals.frmSniffer.numSectorSeparateFacility.Value.ToString());
 
                                 break;
 
                             case "tabSwipeReader":
 
-                                CardIDchr = Int64.Parse(Globals.frmSniffer.numFingerCardID.Value.ToString());
+                                cardId = Int64.Parse(Globals.frmSniffer.numFingerCardID.Value.ToString());
                                 if (Globals.frmSniffer.IsSwipeFC_Enabled())
                                     WgLen--;
-                                Globals.frmSniffer.LongToByteAry(CardIDchr, ByteArray, WgLen);
+                                Globals.frmSniffer.LongToByteAry(cardId, ByteArray, WgLen);
                                 for (int i = 0; i < WgLen; i++)
-                                    SendArrayTest[5 + i] = ByteArray[i];
+                                    sendArray[5 + i] = ByteArray[i];
 
-                                SendArrayTest[3] = Byte.Parse(Globals.frmSniffer.numByteNumber.Value.ToString());
+                                sendArray[3] = Byte.Parse(Globals.frmSniffer.numByteNumber.Value.ToString());
                                 if (!Globals.frmSniffer.IsSwipeFC_Enabled())
-                                    SendArrayTest[4] = (byte)(SendArrayTest[3] + WgLen - 1);             // Last Byte
+                                    sendArray[4] = (byte)(sendArray[3] + WgLen - 1);             // Last Byte
                                 else
-                                    SendArrayTest[4] = (byte)(SendArrayTest[3] + WgLen);                 // Last Byte
+                                    sendArray[4] = (byte)(sendArray[3] + WgLen);                 // Last Byte
 
                                 if (Globals.frmSniffer.IsSwipeFC_Enabled())
-                                    SendArrayTest[5 + WgLen] = Byte.Parse(Globals.frmSniffer.numFingerprintSeparateFacility.Value.ToString());
+                                    sendArray[5 + WgLen] = Byte.Parse(Globals.frmSniffer.numFingerprintSeparateFacility.Value.ToString());
                                 break;
 
                             case "tabCapacityReader":
 
-                                CardIDchr = Int64.Parse(Globals.frmSniffer.numCapacityCardID.Value.ToString());
+                                cardId = Int64.Parse(Globals.frmSniffer.numCapacityCardID.Value.ToString());
                                 if (Globals.frmSniffer.IsCapacityFC_Enabled())
                                     WgLen--;
-                                Globals.frmSniffer.LongToByteAry(CardIDchr, ByteArray, WgLen);
+                                Globals.frmSniffer.LongToByteAry(cardId, ByteArray, WgLen);
                                 for (int i = 0; i < WgLen; i++)
-                                    SendArrayTest[5 + i] = ByteArray[i];
+                                    sendArray[5 + i] = ByteArray[i];
                                 
-                                SendArrayTest[3] = Byte.Parse(Globals.frmSniffer.numByteNumber.Value.ToString());
+                                sendArray[3] = Byte.Parse(Globals.frmSniffer.numByteNumber.Value.ToString());
                                 if (!Globals.frmSniffer.IsCapacityFC_Enabled())
-                                    SendArrayTest[4] = (byte)(SendArrayTest[3] + WgLen - 1);             // Last Byte
+                                    sendArray[4] = (byte)(sendArray[3] + WgLen - 1);             // Last Byte
                                 else
-                                    SendArrayTest[4] = (byte)(SendArrayTest[3] + WgLen);                 // Last Byte
+                                    sendArray[4] = (byte)(sendArray[3] + WgLen);                 // Last Byte
 
                                 if (Globals.frmSniffer.IsCapacityFC_Enabled())
-                                    SendArrayTest[5 + WgLen] = Byte.Parse(Globals.frmSniffer.numCapacitySeparateFacility.Value.ToString());
+                                    sendArray[5 + WgLen] = Byte.Parse(Globals.frmSniffer.numCapacitySeparateFacility.Value.ToString());
 
 
                                 // The configuration card overwrites the range set above. The last
@@ -333,13 +333,13 @@ namespace UsbApp
 
                                     if (Globals.frmSniffer.numCapacityCardID.Visible == true)
                                     {
-                                        add2 = Globals.frmSniffer.numCapacityCardID.Value;
+                                        cardIdWithFacility = Globals.frmSniffer.numCapacityCardID.Value;
                                         if (Globals.frmSniffer.chkCapacitySeparateFacility.Visible && Globals.frmSniffer.chkCapacitySeparateFacility.Checked == true)
                                         {
                                             // The separate facility is packed above the 16-bit
                                             // card ID. For example, facility 3 and ID 100 give
                                             // 3*65536+100 = 196708.
-                                            add2 += Globals.frmSniffer.numCapacitySeparateFacility.Value * 65536;
+                                            cardIdWithFacility += Globals.frmSniffer.numCapacitySeparateFacility.Value * 65536;
                                         }
 
                                         if (Globals.frmSniffer.numFacility.Visible)
@@ -347,7 +347,7 @@ namespace UsbApp
                                             Globals.CommandStructure.SendArray[4]++;
                                             Globals.CommandStructure.SendArray[7] = Byte.Parse(Globals.frmSniffer.numFacility.Value.ToString()); // Last Byte
                                         }
-                                        MainHelper.ReadFromDecimalNumber(add2, Globals.frmSniffer.numCapacityCardID.Tag, 5, true);
+                                        MainHelper.ReadFromDecimalNumber(cardIdWithFacility, Globals.frmSniffer.numCapacityCardID.Tag, 5, true);
                                     }
                                 }
                             else if (Globals.CommandStructure.OperationsOnCards == Enums.enOperationsOnCards.Program_Auxiliary_Cards_KeyA)

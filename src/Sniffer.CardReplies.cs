@@ -20,14 +20,14 @@ namespace UsbApp
             TextBox txtCurrentKey = null;
             try
             {
-                decimal num1;
-                num1 = 0;
-                decimal num2;
-                num2 = 0;
+                decimal sector;
+                sector = 0;
+                decimal block;
+                block = 0;
                 decimal num3;
                 num3 = 0;
 
-                MainHelper.BlockSectorNumberForRead(rec[2], ref num1, ref num2);
+                MainHelper.BlockSectorNumberForRead(rec[2], ref sector, ref block);
                 num3 = rec[3];
                 numByteNumber.Value = num3;
 
@@ -46,15 +46,15 @@ namespace UsbApp
                         // Sector and block both zero means the ID is not stored in a sector, so
                         // the location group is hidden. Its visibility is checked later in the
                         // reaSectors step.
-                        if(num1 == 0 && num2 == 0)
+                        if(sector == 0 && block == 0)
                         {
                             grpIDLocation.Visible = false;
                         }
                         else
                         {
                             grpIDLocation.Visible = true;
-                            numSector.Value = num1;
-                            numBlock.Value = num2;
+                            numSector.Value = sector;
+                            numBlock.Value = block;
                         }
                         txtCurrentKey = this.txtNewKey;
                         sortedList = (SortedList)cmbFormat.Tag;
@@ -68,15 +68,15 @@ namespace UsbApp
                     case "tabSwipeReader":
                         tabMain.SelectedTab = tabSwipeReader;
                         Application.DoEvents();
-                        if (num1 == 0 && num2 == 0)
+                        if (sector == 0 && block == 0)
                         {
                             grpIDLocation.Visible = false;
                         }
                         else
                         {
                             grpIDLocation.Visible = true;
-                            numSector.Value = num1;
-                            numBlock.Value = num2;
+                            numSector.Value = sector;
+                            numBlock.Value = block;
                         }
                         numByteNumber.Value = rec[3];
                         txtCurrentKey = this.txtNewKey;
@@ -111,15 +111,15 @@ namespace UsbApp
                     case "tabCapacityReader":
                         tabMain.SelectedTab = tabCapacityReader;
                         Application.DoEvents();
-                        if (num1 == 0 && num2 == 0)
+                        if (sector == 0 && block == 0)
                         {
                             grpIDLocation.Visible = false;
                         }
                         else
                         {
                             grpIDLocation.Visible = true;
-                            numSector.Value = num1;
-                            numBlock.Value = num2;
+                            numSector.Value = sector;
+                            numBlock.Value = block;
                         }
                         numByteNumber.Value = rec[3];
                         txtCurrentKey = this.txtNewKey;
@@ -153,21 +153,21 @@ namespace UsbApp
                     recTemp[len] = rec[len + 2];
                 }
 
-                byte checkSumL2 = CheckSum(recTemp);
+                byte recordCheckSum = CheckSum(recTemp);
 
-                byte[] b;
+                byte[] keyBytes;
                 // txtCurrentKey is set only inside the three known tab cases. On any other tab it
                 // stays null, this line throws, and the catch returns false.
-                b = ConvertTextToHexaDecimal(txtCurrentKey.Text);
+                keyBytes = ConvertTextToHexaDecimal(txtCurrentKey.Text);
                 byte checkSum;
                 checkSum = 0;
-                checkSum = CheckSum(b);
+                checkSum = CheckSum(keyBytes);
 
                 // Byte 17 must equal the byte-wrapped sum of the checksum over bytes 2..16 and the
                 // checksum of the key shown in txtNewKey. So the record is accepted only when the
                 // key read earlier in the Begining step matches this card. Example: 0xF0 + 0x20
                 // wraps to 0x10.
-                if (rec[17] != (byte)(checkSum + checkSumL2)) return false;
+                if (rec[17] != (byte)(checkSum + recordCheckSum)) return false;
                 // The key text is cleared only after the checksum passes. On a mismatch the
                 // function returns early, so the key stays on screen.
                 txtCurrentKey.Text = "";
@@ -374,19 +374,19 @@ namespace UsbApp
                         break;
                     case (int)Enums.enReadConfigurationCardBeginning.miFireKeypad:
                         txtSectorProgramCodeMiFire.Text = "";
-                        string tenTo16String;
-                        tenTo16String = "";
+                        string programCode;
+                        programCode = "";
                         // The program code has up to four digits. The first zero byte ends it, and
                         // a byte value of 10 stands for the digit 0.
                         for (len = 0; len < 4; len++)
                         {
                             if (rec[2 + len] <= 0) break;
                             if (rec[2 + len] == 10)
-                                tenTo16String = tenTo16String + "0";
+                                programCode = programCode + "0";
                             else
-                                tenTo16String = tenTo16String + rec[2 + len].ToString();
+                                programCode = programCode + rec[2 + len].ToString();
                         }
-                        txtSectorProgramCodeMiFire.Text = tenTo16String;
+                        txtSectorProgramCodeMiFire.Text = programCode;
                         // rec[7] is one-based, so 0 gives index -1 (nothing selected), which turns
                         // the keypad checkbox off.
                         cmbSectorTransmitFormatMiFire.SelectedIndex = rec[7] - 1;
@@ -696,8 +696,8 @@ namespace UsbApp
                             str = StringsResource.Second_finger_verified_successfully;
                         }
                         AddMessage(str);
-                        bool excute;
-                        excute = false;
+                        bool enrollOrVerify;
+                        enrollOrVerify = false;
                         if (tabMain.SelectedTab.Name == "tabSwipeReader")
                         {
 
@@ -705,7 +705,7 @@ namespace UsbApp
                             sl = (SortedList)cmbFingerOperations.Tag;
                             if ((Enums.enOperationsOnCards)sl.GetKey(cmbFingerOperations.SelectedIndex) == Enums.enOperationsOnCards.EnrollFingerprintsToCard
                                 || (Enums.enOperationsOnCards)sl.GetKey(cmbFingerOperations.SelectedIndex) == Enums.enOperationsOnCards.VerifyLiveFingerprint)
-                                excute = true;
+                                enrollOrVerify = true;
                         }
                         else if (tabMain.SelectedTab.Name == "tabCapacityReader")
                         {
@@ -713,13 +713,13 @@ namespace UsbApp
                             sl = (SortedList)cmbCapacityOperations.Tag;
                             if ((Enums.enOperationsOnCards)sl.GetKey(cmbCapacityOperations.SelectedIndex) == Enums.enOperationsOnCards.EnrollFingerprintsToCard
                                 || (Enums.enOperationsOnCards)sl.GetKey(cmbCapacityOperations.SelectedIndex) == Enums.enOperationsOnCards.VerifyLiveFingerprint)
-                                excute = true;
+                                enrollOrVerify = true;
                         }
 
                         // The card's key A is changed only when the new and old keys differ, the
                         // old key field is shown, and the selected operation is neither enroll nor
                         // verify.
-                        if (txtNewKey.Text != txtOldKey.Text && !excute && txtOldKey.Visible)
+                        if (txtNewKey.Text != txtOldKey.Text && !enrollOrVerify && txtOldKey.Visible)
                         {
                             Globals.CommandStructure.eChangeKeyA = Enums.enChangeKeyA.UserID;
                             Globals.CommandStructure.CommandLine = Enums.enCommandLine.ChangeCardKeyA;

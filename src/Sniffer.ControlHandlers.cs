@@ -39,7 +39,7 @@ namespace UsbApp
                     MessageBoxButtons.OK);
                 return;
             }
-            SortedList hard = (SortedList)cmbCapacityOperations.Tag;
+            SortedList sortOperation = (SortedList)cmbCapacityOperations.Tag;
 
             // The 4K card-type check runs only when starting, never when stopping a running
             // program.
@@ -53,7 +53,7 @@ namespace UsbApp
 
             // GetKey works by sorted position, so the SortedList in Tag must list its keys in the
             // same order as the combo items.
-            Enums.enOperationsOnCards op = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+            Enums.enOperationsOnCards op = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
             switch (op)
             {
                 case Enums.enOperationsOnCards.ProgramMasterCard:
@@ -65,13 +65,13 @@ namespace UsbApp
                     // Cases that send Key A return straight away and skip the shared assignment
                     // and SendData at the end. That is why each one sets OperationsOnCards itself.
                     if (!CapacityKeyAValid()) { return; }
-                    Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+                    Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
                     Send_SetKeyA(tKeyA);
                     return;
 
                 case Enums.enOperationsOnCards.ReadConfigurationCard:
                     if (!MainHelper.txtKeyAValid(ref txtNewKey)) { return; }
-                    Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+                    Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
                     Send_SetKeyA(tKeyA);
                     return;
 
@@ -80,7 +80,7 @@ namespace UsbApp
                 case Enums.enOperationsOnCards.EraseUserCardBlock:
                     if (!MainHelper.txtKeyAValid(ref txtNewKey)) { return; }
                     numCapacityCardID.Refresh();
-                    Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+                    Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
                     Send_SetKeyA(txtNewKey.Text);
                     return;
 
@@ -132,7 +132,7 @@ namespace UsbApp
                                 {
                                     return;
                                 }
-                                Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+                                Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
                                 Send_SetKeyA(txtOldKey.Text);
                                 return;
                             case Enums.enOperationsOnCards.EnrollFingerprintsToCard:
@@ -141,7 +141,7 @@ namespace UsbApp
                                 {
                                     return;
                                 }
-                                Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+                                Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
                                 Send_SetKeyA(txtNewKey.Text);
                                 return;
                             case Enums.enOperationsOnCards.ProgramTemplateAndKey:
@@ -149,7 +149,7 @@ namespace UsbApp
                                 {
                                     return;
                                 }
-                                Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+                                Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
                                 Send_SetKeyA(txtOldKey.Text);
                                 return;
                         }
@@ -163,7 +163,7 @@ namespace UsbApp
                     break;
             }
             // Cases that break have already set CommandLine before reaching this point.
-            Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)hard.GetKey(cmbCapacityOperations.SelectedIndex);
+            Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbCapacityOperations.SelectedIndex);
             SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
         }
 
@@ -191,19 +191,19 @@ namespace UsbApp
             switch (tabMain.SelectedTab.Name)
             {
                 case "tabSwipeReader":
-                    Enums.enOperationsOnCards FS = (Enums.enOperationsOnCards)((SortedList)cmbFingerOperations.Tag).GetKey(cmbFingerOperations.SelectedIndex);
+                    Enums.enOperationsOnCards fingerOperation = (Enums.enOperationsOnCards)((SortedList)cmbFingerOperations.Tag).GetKey(cmbFingerOperations.SelectedIndex);
                     // Verify and enroll hide the ignore option whatever the finger count.
-                    if (FS == Enums.enOperationsOnCards.VerifyLiveFingerprint ||
-                         FS == Enums.enOperationsOnCards.EnrollFingerprintsToCard)
+                    if (fingerOperation == Enums.enOperationsOnCards.VerifyLiveFingerprint ||
+                         fingerOperation == Enums.enOperationsOnCards.EnrollFingerprintsToCard)
                     {
                         chkIgnore.Visible = false;
                     }
                     break;
 
                 case "tabCapacityReader":
-                    Enums.enOperationsOnCards FC = (Enums.enOperationsOnCards)((SortedList)cmbCapacityOperations.Tag).GetKey(cmbCapacityOperations.SelectedIndex);
-                    if (FC == Enums.enOperationsOnCards.VerifyLiveFingerprint ||
-                        FC == Enums.enOperationsOnCards.EnrollFingerprintsToCard)
+                    Enums.enOperationsOnCards capacityOperation = (Enums.enOperationsOnCards)((SortedList)cmbCapacityOperations.Tag).GetKey(cmbCapacityOperations.SelectedIndex);
+                    if (capacityOperation == Enums.enOperationsOnCards.VerifyLiveFingerprint ||
+                        capacityOperation == Enums.enOperationsOnCards.EnrollFingerprintsToCard)
                     {
                         chkIgnore.Visible = false;
                     }
@@ -258,9 +258,9 @@ namespace UsbApp
         private void rad2FingersPerCard_CheckedChanged(object sender, EventArgs e)
         {
             chkDuress.Visible = rad2PerCard.Checked;
-            Enums.enOperationsOnCards FS = (Enums.enOperationsOnCards)((SortedList)cmbFingerOperations.Tag).GetKey(cmbFingerOperations.SelectedIndex);
+            Enums.enOperationsOnCards fingerOperation = (Enums.enOperationsOnCards)((SortedList)cmbFingerOperations.Tag).GetKey(cmbFingerOperations.SelectedIndex);
             // Verifying a live fingerprint never offers duress, even with two fingers per card.
-            if (FS == Enums.enOperationsOnCards.VerifyLiveFingerprint)
+            if (fingerOperation == Enums.enOperationsOnCards.VerifyLiveFingerprint)
             {
                 chkDuress.Visible = false;
             }

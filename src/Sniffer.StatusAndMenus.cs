@@ -19,31 +19,31 @@ namespace UsbApp
         /// </summary>
         private void PopulateOpreationTypesCard()
         {
-            bool boolFlag = false;
-            System.Windows.Forms.ComboBox cmbObj = null;
+            bool idInSector = false;
+            System.Windows.Forms.ComboBox operationsCombo = null;
             SortedList sortOperation = new SortedList();
             
-            // The sector state is read from radSector on every tab. Any other tab leaves cmbObj
+            // The sector state is read from radSector on every tab. Any other tab leaves operationsCombo
             // null, and the Clear call then throws.
             switch (Globals.frmSniffer.tabMain.SelectedTab.Name)
             {
                 case "tabSectorReader":
-                    boolFlag = radSector.Checked;
-                    cmbObj = cmbSectorOperations;
+                    idInSector = radSector.Checked;
+                    operationsCombo = cmbSectorOperations;
                     break;
                 case "tabSwipeReader":
-                    boolFlag = radSector.Checked;
-                    cmbObj = cmbFingerOperations;
+                    idInSector = radSector.Checked;
+                    operationsCombo = cmbFingerOperations;
                     break;
                 case "tabCapacityReader":
-                    boolFlag = radSector.Checked;
-                    cmbObj = cmbCapacityOperations;
+                    idInSector = radSector.Checked;
+                    operationsCombo = cmbCapacityOperations;
                     break;
             }
-            cmbObj.Items.Clear();
+            operationsCombo.Items.Clear();
             // In sector mode the full card operation list is offered. Otherwise only reading the
             // configuration card and reading the serial number are available.
-            if (boolFlag)
+            if (idInSector)
             {
                 sortOperation.Add(Enums.enOperationsOnCards.ReadConfigurationCard, StringsResource.Read_Configuration_Card);
                 sortOperation.Add(Enums.enOperationsOnCards.ProgramIDintoUserCard, StringsResource.Program_ID_into_User_Card);
@@ -59,7 +59,7 @@ namespace UsbApp
                 sortOperation.Add(Enums.enOperationsOnCards.ReadConfigurationCard, StringsResource.Read_Configuration_Card);
                 sortOperation.Add(Enums.enOperationsOnCards.ReadSerialNumberAndCardType, StringsResource.Read_serial_number_and_card_type);
             }
-            FullComboBox(ref cmbObj, sortOperation);
+            FullComboBox(ref operationsCombo, sortOperation);
         }
 
         /// <summary>
@@ -71,28 +71,28 @@ namespace UsbApp
         /// <returns></returns>
         private string ConvertBytesArrayToString(byte[] readBuff, int start, int len)
         {
-            string txtTemp = "";
+            string hex = "";
             // Leading zero bytes are skipped until the first nonzero byte. After that, every byte
             // is emitted as two uppercase hex digits.
             for (int i = start; i < len + start; i++)
             {
-                if (readBuff[i] != 0 || txtTemp != "")
+                if (readBuff[i] != 0 || hex != "")
                 {
-                    string bTemp = Convert.ToString((Byte)readBuff[i], 16).ToUpper();
-                    if (bTemp.Length == 1)
+                    string byteHex = Convert.ToString((Byte)readBuff[i], 16).ToUpper();
+                    if (byteHex.Length == 1)
                     {
-                        bTemp = "0" + bTemp;
+                        byteHex = "0" + byteHex;
                     }
-                    txtTemp += bTemp;
+                    hex += byteHex;
                 }
             }
             // The result is right-padded with '0' to at least 12 characters. For example, bytes 00
             // 00 12 AB give "12AB", which becomes "12AB00000000". Longer results are not cut.
-            while (txtTemp.Length < 12)
+            while (hex.Length < 12)
             {
-                txtTemp = txtTemp + "0";
+                hex = hex + "0";
             }
-            return txtTemp;
+            return hex;
         }
 
 
@@ -103,16 +103,16 @@ namespace UsbApp
         /// <returns></returns>
         private byte[] ConvertTextToHexaDecimal(string txt)
         {
-            byte[] SrcSerialNumber = new byte[0];
+            byte[] bytes = new byte[0];
             // An empty string gives an empty array. Otherwise the array sized here is replaced by
             // the one HexEncoding returns.
             if (txt.Length > 0)
             {
-                SrcSerialNumber = new byte[txt.Length / 2];
+                bytes = new byte[txt.Length / 2];
                 int rc;
-                SrcSerialNumber = HexEncoding.GetBytes(txt, out rc);
+                bytes = HexEncoding.GetBytes(txt, out rc);
             }
-            return SrcSerialNumber;
+            return bytes;
         }
         /// <summary>
         /// FormResized :.
@@ -123,9 +123,9 @@ namespace UsbApp
         /// <summary>
         /// ShowVendorProductID :.
         /// </summary>
-        /// <param name="objSen"></param>
+        /// <param name="sender"></param>
         /// <returns></returns>
-        private string ShowVendorProductID(object objSen)
+        private string ShowVendorProductID(object sender)
         {
             string strDevStr = "";
 
@@ -134,9 +134,9 @@ namespace UsbApp
                 UsbHidPort usbPort = null;
                 // The vendor and product IDs are formatted only when the sender is the UsbHidPort
                 // itself. Any other sender yields an empty string.
-                if (objSen.GetType().FullName == "UsbLibrary.UsbHidPort")
+                if (sender.GetType().FullName == "UsbLibrary.UsbHidPort")
                 {
-                    usbPort = (UsbHidPort)objSen;
+                    usbPort = (UsbHidPort)sender;
                     strDevStr = ", Vendor ID=" + usbPort.VendorId.ToString("X")
                         + " ProductId=" + usbPort.ProductId.ToString("X");
                 }
@@ -161,16 +161,16 @@ namespace UsbApp
                 lblStatus.Text = (con ? StringsResource.Connected : StringsResource.Disconnected);
                 // The Tag holds the previous state: "c" for connected, "d" for disconnected, or
                 // "p". Logging and connect handling run only when the state actually changes.
-                string strTemp = lblStatus.Tag.ToString();
+                string previousTag = lblStatus.Tag.ToString();
                 lblStatus.Tag = (con ? "c" : "d");
-                if (strTemp != lblStatus.Tag.ToString())
+                if (previousTag != lblStatus.Tag.ToString())
                 {
                     AddMessage(StringsResource.MiFareProgrammingReader + " " + lblStatus.Text);
                     Thread.Sleep(500);
 
                     // When leaving the "p" state, the UI is pumped across a one-second pause so
                     // pending messages are handled before continuing.
-                    if (strTemp == "p")
+                    if (previousTag == "p")
                     {
                         if(!con)
                         this.Cursor = Cursors.Default;
@@ -676,7 +676,7 @@ namespace UsbApp
             {
                 // Any text that does not parse as an Int32 clears the box, so only integer input
                 // remains.
-                int facRead = Int32.Parse(txtSectorProgramCodeMiFire.Text);
+                int programCode = Int32.Parse(txtSectorProgramCodeMiFire.Text);
             }
             catch
             {
@@ -862,9 +862,9 @@ namespace UsbApp
                     // StopOperation.
                     if (!Globals.StatusProgram.StartProgram)
                     {
-                        Enums.enOperationsOnCards tabObj = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbFingerOperations.SelectedIndex);
-                        if (tabObj == Enums.enOperationsOnCards.ProgramIDandTemplate
-                            || tabObj == Enums.enOperationsOnCards.ProgramTemplateAndKey)
+                        Enums.enOperationsOnCards operation = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbFingerOperations.SelectedIndex);
+                        if (operation == Enums.enOperationsOnCards.ProgramIDandTemplate
+                            || operation == Enums.enOperationsOnCards.ProgramTemplateAndKey)
                         {
                             AddMessage(cmbFingerOperations.SelectedItem.ToString() + " " + StringsResource.beginning);
                             if (!FingerKeyAValid())
@@ -872,8 +872,8 @@ namespace UsbApp
                             Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)sortOperation.GetKey(cmbFingerOperations.SelectedIndex);
                             Send_SetKeyA(txtOldKey.Text);
                         }
-                        else if (tabObj == Enums.enOperationsOnCards.EnrollFingerprintsToCard ||
-                            tabObj == Enums.enOperationsOnCards.VerifyLiveFingerprint)
+                        else if (operation == Enums.enOperationsOnCards.EnrollFingerprintsToCard ||
+                            operation == Enums.enOperationsOnCards.VerifyLiveFingerprint)
                         {
                             if (!FingerKeyAValid())
                                 return;
@@ -935,7 +935,7 @@ namespace UsbApp
             {
                 return true;
             }
-            bool boolFlag = false;
+            bool checkOverlap = false;
             SortedList sortOperation = new SortedList();
             switch (tabMain.SelectedTab.Name)
             {
@@ -943,33 +943,33 @@ namespace UsbApp
 
                     if ((Enums.enOperationsOnCards)((SortedList)cmbSectorOperations.Tag).GetKey(cmbSectorOperations.SelectedIndex) == Enums.enOperationsOnCards.ProgramIDandTemplate)
                     {
-                        boolFlag = true;
+                        checkOverlap = true;
                     }
                     break;
                 case "tabSwipeReader":
-                    Enums.enOperationsOnCards tabObj = (Enums.enOperationsOnCards)((SortedList)cmbFingerOperations.Tag).GetKey(cmbFingerOperations.SelectedIndex);
-                    if (tabObj == Enums.enOperationsOnCards.ProgramIDandTemplate ||
-                        tabObj == Enums.enOperationsOnCards.ProgramTemplateAndKey)
+                    Enums.enOperationsOnCards operation = (Enums.enOperationsOnCards)((SortedList)cmbFingerOperations.Tag).GetKey(cmbFingerOperations.SelectedIndex);
+                    if (operation == Enums.enOperationsOnCards.ProgramIDandTemplate ||
+                        operation == Enums.enOperationsOnCards.ProgramTemplateAndKey)
                     {
-                        boolFlag = true;
+                        checkOverlap = true;
                     }
                     break;
                 case "tabCapacityReader":
-                    tabObj = (Enums.enOperationsOnCards)((SortedList)cmbCapacityOperations.Tag).GetKey(cmbCapacityOperations.SelectedIndex);
-                    if (tabObj == Enums.enOperationsOnCards.ProgramIDandTemplate ||
-                        tabObj == Enums.enOperationsOnCards.ProgramTemplateAndKey)
+                    operation = (Enums.enOperationsOnCards)((SortedList)cmbCapacityOperations.Tag).GetKey(cmbCapacityOperations.SelectedIndex);
+                    if (operation == Enums.enOperationsOnCards.ProgramIDandTemplate ||
+                        operation == Enums.enOperationsOnCards.ProgramTemplateAndKey)
                     {
                         // On the capacity tab the overlap check applies only while the fingerprint
                         // panel is visible. Otherwise the template programming needs no sector
                         // check here.
                         if (panFingerprints.Visible)
-                            boolFlag = true;
+                            checkOverlap = true;
                     }
                     break;
             }
 
 
-            if (boolFlag)
+            if (checkOverlap)
             {
 
                 // The length is computed from the first finger's start sector and shown in

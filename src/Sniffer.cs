@@ -21,7 +21,7 @@ namespace UsbApp
 		public const string _strProductID = "FFFF";
 		int Sum13 = 0;
 		int Sum12 = 0;
-		private string t12F = "FFFFFFFFFFFF";
+		private string MifareManufacturerKey = "FFFFFFFFFFFF";
 		private string tKeyA = "000000000000";
         public string LogFilePath = Application.StartupPath + @"\ASB01.log";
         SortedList sortedList;
@@ -410,7 +410,7 @@ namespace UsbApp
 			switch (Globals.CommandStructure.CaptureStep)
 			{
                 // Step 20 sends the sector range first and then key data with tKeyA as both old
-                // and new. Step 21 sends key data first, with t12F as old and tKeyA as new, and
+                // and new. Step 21 sends key data first, with MifareManufacturerKey as old and tKeyA as new, and
                 // then the range. The two differ only in the old key and call order.
                 case 20:
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.ChangeCardKeyAAllSectors;
@@ -421,7 +421,7 @@ namespace UsbApp
                 case 21:
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.ChangeCardKeyAAllSectors;
                     Globals.CommandStructure.SendArray[1] = 150;
-                    MainHelper.ChangeCardKeyAKeyDataString(t12F, tKeyA);
+                    MainHelper.ChangeCardKeyAKeyDataString(MifareManufacturerKey, tKeyA);
                     SendChangeCardKeyASectorData();
                     break;
                 case 1:
@@ -590,13 +590,13 @@ namespace UsbApp
 						// The last sector is start + fingerprint length - 1. For example, start 5
 						// and length 3 give sectors 5 through 7. The byte cast wraps results above
 						// 255, and the int Parse throws if the length text is not a number.
-						int nTmp = System.Int32.Parse(lblFingerLen.Text) + (int)num1FingerSector.Value - 1;
-						Globals.CommandStructure.SendArray[15] = (byte)nTmp;
+						int lastSector = System.Int32.Parse(lblFingerLen.Text) + (int)num1FingerSector.Value - 1;
+						Globals.CommandStructure.SendArray[15] = (byte)lastSector;
 						break;
 					case Enums.enChangeKeyA.Finger2:
 						Globals.CommandStructure.SendArray[14] = System.Byte.Parse(num2FingerSector.Value.ToString());
-						nTmp = System.Int32.Parse(lblFingerLen2.Text) + (int)num2FingerSector.Value - 1;
-						Globals.CommandStructure.SendArray[15] = (byte)nTmp;
+						lastSector = System.Int32.Parse(lblFingerLen2.Text) + (int)num2FingerSector.Value - 1;
+						Globals.CommandStructure.SendArray[15] = (byte)lastSector;
 						break;
 					// Sector zero sends 0..0 as the range. An eChangeKeyA value not listed leaves
 					// indices 14 and 15 unchanged.
@@ -636,13 +636,13 @@ namespace UsbApp
 				{
 					case Enums.enChangeKeyA.Finger1:
 						Globals.CommandStructure.SendArray[2] = System.Byte.Parse(num1FingerSector.Value.ToString());
-						int nTmp = System.Int32.Parse(lblFingerLen.Text) + (int)num1FingerSector.Value - 1;
-						Globals.CommandStructure.SendArray[3] = (byte)nTmp;
+						int lastSector = System.Int32.Parse(lblFingerLen.Text) + (int)num1FingerSector.Value - 1;
+						Globals.CommandStructure.SendArray[3] = (byte)lastSector;
 						break;
 					case Enums.enChangeKeyA.Finger2:
 						Globals.CommandStructure.SendArray[2] = System.Byte.Parse(num2FingerSector.Value.ToString());
-						nTmp = System.Int32.Parse(lblFingerLen2.Text) + (int)num2FingerSector.Value - 1;
-						Globals.CommandStructure.SendArray[3] = (byte)nTmp;
+						lastSector = System.Int32.Parse(lblFingerLen2.Text) + (int)num2FingerSector.Value - 1;
+						Globals.CommandStructure.SendArray[3] = (byte)lastSector;
 						break;
 				}
 			}
@@ -675,13 +675,13 @@ namespace UsbApp
                     break;
             }
 
-            // When the new-key box is hidden, t12F is sent as the key. Bytes go to index 3 onward,
+            // When the new-key box is hidden, MifareManufacturerKey is sent as the key. Bytes go to index 3 onward,
             // one per converted hex pair.
-            string tempString = control.Visible ? control.Text : t12F;
-            byte[] number = ConvertTextToHexaDecimal(tempString);
+            string tempString = control.Visible ? control.Text : MifareManufacturerKey;
+            byte[] keyBytes = ConvertTextToHexaDecimal(tempString);
 
-            for (i = 0; i < number.Length; i++)
-                Globals.CommandStructure.SendArray[i + 3] = number[i]; // key bytes from position 3 on
+            for (i = 0; i < keyBytes.Length; i++)
+                Globals.CommandStructure.SendArray[i + 3] = keyBytes[i]; // key bytes from position 3 on
 
         }
 
@@ -732,16 +732,16 @@ namespace UsbApp
 				
 				if (tabMain.SelectedTab.Name == "tabCapacityReader")
                 {
-                    byte nTmp = (byte)1;
+                    byte mode = (byte)1;
 					if (radMatch.Checked)
 					{
-						nTmp = (byte)3;
+						mode = (byte)3;
 					}
 					else if (radOneToMany.Checked)
 					{
-						nTmp = (byte)2;
+						mode = (byte)2;
 					}
-					Globals.CommandStructure.SendArray[3] = nTmp;
+					Globals.CommandStructure.SendArray[3] = mode;
 					Globals.CommandStructure.SendArray[4] = (byte)cmbType.SelectedIndex;
 					if (chkIdByLocDatabase.Checked)
 					{
@@ -751,7 +751,7 @@ namespace UsbApp
 					{
 						Globals.CommandStructure.SendArray[5] = (byte)0;
 					}
-					Sum12 = (int)nTmp + (byte)cmbType.SelectedIndex;
+					Sum12 = (int)mode + (byte)cmbType.SelectedIndex;
 				}
 			}
 

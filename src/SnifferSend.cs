@@ -16,7 +16,7 @@ namespace UsbApp
         public void SendWriteConfigurationCardFingMif()
         {
             int iEnabled = 0;
-            object oData = null;
+            object formatKey = null;
             string sKeyA = "";
             byte[] bNewKey = null;
             byte[] bNewKeyB;
@@ -35,12 +35,12 @@ namespace UsbApp
                     // The combo's Tag holds a SortedList, and the selected index picks its key.
                     // The key string is both tested here and parsed into byte 9, so it must be a
                     // number from 0 to 255.
-                    oData = sortedList.GetKey(cmbFormat.SelectedIndex);
+                    formatKey = sortedList.GetKey(cmbFormat.SelectedIndex);
                     // Format key "2" also forces byte 5 to 5. For any other format, byte 5 is left
                     // as it was.
-                    if (oData.ToString() == "2")
+                    if (formatKey.ToString() == "2")
                         Globals.CommandStructure.SendArray[5] = 5;
-                    Globals.CommandStructure.SendArray[9] = Byte.Parse(oData.ToString());
+                    Globals.CommandStructure.SendArray[9] = Byte.Parse(formatKey.ToString());
 
                     // The flag byte is the sum of each checked box's Tag value. The sum only acts
                     // as a bit mask if the Tags are distinct bits. Byte.Parse throws if the total
@@ -58,7 +58,7 @@ namespace UsbApp
 
                     // When the new-key box is hidden, the manufacturer key is folded into the
                     // checksum instead.
-                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : t12F;
+                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : MifareManufacturerKey;
                     bNewKeyB = ConvertTextToHexaDecimal(sKeyA);
                     bSum = CheckSum(bNewKeyB);
                     // The key's checksum is added to the frame checksum. The Byte cast makes the
@@ -72,10 +72,10 @@ namespace UsbApp
 
                     // Card format
                     sortedList = (SortedList)cmbFormat.Tag;
-                    oData = sortedList.GetKey(cmbFormat.SelectedIndex);
-                    if (oData.ToString() == "2")
+                    formatKey = sortedList.GetKey(cmbFormat.SelectedIndex);
+                    if (formatKey.ToString() == "2")
                         Globals.CommandStructure.SendArray[5] = 5;
-                    Globals.CommandStructure.SendArray[9] = Byte.Parse(oData.ToString());
+                    Globals.CommandStructure.SendArray[9] = Byte.Parse(formatKey.ToString());
 
                     // Lockout
                     if (chkFingerLockoutTries.Checked)
@@ -98,7 +98,7 @@ namespace UsbApp
 
                     Globals.CommandStructure.SendArray[18] = CheckSum(Globals.CommandStructure.SendArray);
 
-                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : t12F;
+                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : MifareManufacturerKey;
                     bNewKey = ConvertTextToHexaDecimal(sKeyA);
                     bSum = CheckSum(bNewKey);
                     Globals.CommandStructure.SendArray[18] = (Byte)(bSum + Globals.CommandStructure.SendArray[18]);
@@ -110,10 +110,10 @@ namespace UsbApp
 
                     // Card format
                     sortedList = (SortedList)cmbFormat.Tag;
-                    oData = sortedList.GetKey(cmbFormat.SelectedIndex);
-                    if (oData.ToString() == "2")
+                    formatKey = sortedList.GetKey(cmbFormat.SelectedIndex);
+                    if (formatKey.ToString() == "2")
                         Globals.CommandStructure.SendArray[5] = 5;
-                    Globals.CommandStructure.SendArray[9] = Byte.Parse(oData.ToString());
+                    Globals.CommandStructure.SendArray[9] = Byte.Parse(formatKey.ToString());
 
                     // Lockout
                     if (chkCapacityLockoutTries.Checked)
@@ -134,7 +134,7 @@ namespace UsbApp
 
                     Globals.CommandStructure.SendArray[18] = CheckSum(Globals.CommandStructure.SendArray);
 
-                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : t12F;
+                    sKeyA = txtNewKey.Visible ? txtNewKey.Text : MifareManufacturerKey;
                     bNewKey = ConvertTextToHexaDecimal(sKeyA);
                     bSum = CheckSum(bNewKey);
                     Globals.CommandStructure.SendArray[18] = (Byte)(bSum + Globals.CommandStructure.SendArray[18]);

@@ -25,8 +25,8 @@ namespace UsbApp
             int j = 0;
             output[j++] = 26;
 
-            byte[] facilityByte = new byte[3];
-            facilityByte[0] = (byte)(facility);
+            byte[] dataBytes = new byte[3];
+            dataBytes[0] = (byte)(facility);
 
             // The card number goes through its decimal string, so a fractional value makes
             // long.Parse throw. The byte parse further down also throws for values above 0xFFFF.
@@ -42,26 +42,26 @@ namespace UsbApp
             int i;
             for (i = 0; i < (hexCardID.Length / 2); i++)
                 cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
-            byte facility1 = 0;
-            byte facility2 = 0;
+            byte cardHighByte = 0;
+            byte cardLowByte = 0;
             // i is 2 whenever the padded string has four digits, so this branch only runs if the
             // padding above changes.
             if (i == 1)
             {
-                facility2 = cardBytes[0];
+                cardLowByte = cardBytes[0];
             }
             else
             {
-                facility1 = cardBytes[0];
-                facility2 = cardBytes[1];
+                cardHighByte = cardBytes[0];
+                cardLowByte = cardBytes[1];
             }
             // After this the layout is facility, card high byte, card low byte. BitArray numbers
             // the bits LSB-first within each byte, so bit 7 is the facility MSB.
-            facilityByte[1] = facility1;
-            facilityByte[2] = facility2;
+            dataBytes[1] = cardHighByte;
+            dataBytes[2] = cardLowByte;
             int num = 0;
             num = 0;
-            BitArray benData = new BitArray(facilityByte);
+            BitArray benData = new BitArray(dataBytes);
             // Even parity covers the facility byte plus the top nibble of the card high byte (bits
             // 12-15). The bit is set when that count is odd.
             for (i = 0; i < 8; i++)
@@ -187,9 +187,9 @@ namespace UsbApp
             // BitArray order.
             for (i1 = 0; i1 < 16; i1++)
                 num += benData[i1] ? 1 : 0;
-            bool onSecondEven = false;
+            bool onFirstEven = false;
             if (num % 2 > 0)
-                onSecondEven = true;
+                onFirstEven = true;
             num = 0;
             // The trailing odd parity covers the low 16 card bits.
             for (i1 = 16; i1 < 32; i1++)
@@ -200,7 +200,7 @@ namespace UsbApp
 
             // The leading parity bit sits at bit 1 of the first byte, just above the card MSB.
             // That shift leaves the last output byte with the trailing parity at bit 0.
-            bool[] biteb1 = { benData[7], onSecondEven, false, false, false, false, false, false };
+            bool[] biteb1 = { benData[7], onFirstEven, false, false, false, false, false, false };
             BitArray newData = new BitArray(biteb1);
             output[j++] = ConvertToByte(newData);
 
