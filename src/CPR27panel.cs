@@ -61,10 +61,10 @@ namespace UsbApp
             card.New128bitAESKey = newAESKey;
             card.Old128bitAESKey = oldAESKey;
             card.IsLED = chkLED.Checked;
-            card.IsBuzzeer = chkBuzzer.Checked;
+            card.IsBuzzer = chkBuzzer.Checked;
             // The combo items follow the enum order.
             card.ReaderWFormat = (Enums.eWwiegandFormat)cmbReaderWiegand.SelectedIndex;
-            card.CustomWiegandLenget = (int)numCustomWiegandLength.Value;
+            card.CustomWiegandLength = (int)numCustomWiegandLength.Value;
             card.KeypadFormat = (Enums.eKeypadFormat)cmbKeypadFormat.SelectedIndex;
             card.KeypadBackLight = cmbKeypadBacklight.SelectedIndex;
             card.ApplicationID = readerAppID;
@@ -73,7 +73,7 @@ namespace UsbApp
             card.IsCSN = chkCSN.Checked;
             card.MifareNewKeyA = keyA;
             card.MifareSectorNumber = (int)numMifareSector.Value;
-            card.MifateBlockNumber = (int)numMifareBlock.Value;
+            card.MifareBlockNumber = (int)numMifareBlock.Value;
             card.MifareByteOffset = (int)numMifareByteOffset.Value;
             card.IsReverse = chkReaderReverse.Checked;
             card.IsHostControl = chkHostControl.Checked;
@@ -93,19 +93,19 @@ namespace UsbApp
                 return;
             }
             DesfireUserCard card = new DesfireUserCard();
-            card.Defire128itKey = key;
-            card.Defire128itKeyCurrent = keyCurrent;
-            card.ApplicaotionID = (userAppID[0] << 16) | (userAppID[1] << 8) | userAppID[2];
+            card.Desfire128bitKey = key;
+            card.Desfire128bitKeyCurrent = keyCurrent;
+            card.ApplicationID = (userAppID[0] << 16) | (userAppID[1] << 8) | userAppID[2];
             card.ApplicationFile = (int)numUserFile.Value;
             card.IdWiegandFormat = (Enums.eWwiegandFormat)cmbUserWiegand.SelectedIndex;
             card.userID = id;
             card.userFC = (uint)numUserFC.Value;
             card.IsReverse = chkUserReverse.Checked;
-            card.FillFIleData();
+            card.FillFileData();
 
             // The card is opened with its current key and left with the new one.
             Start(Enums.enCommandLine.DesfireWriteUserCard, StringsResource.CreateDESfireUserCard,
-                card.ApplicaotionID, (byte)card.ApplicationFile, card.Defire128itKeyCurrent, card.Defire128itKey, card.FileData);
+                card.ApplicationID, (byte)card.ApplicationFile, card.Desfire128bitKeyCurrent, card.Desfire128bitKey, card.FileData);
         }
 
         private void cmbReaderWiegand_SelectedIndexChanged(object sender, EventArgs e)

@@ -12,9 +12,9 @@ namespace UsbApp
         public byte[] New128bitAESKey { get; set; }
         public byte[] Old128bitAESKey { get; set; }
         public bool IsLED { get; set; }
-        public bool IsBuzzeer { get; set; }
+        public bool IsBuzzer { get; set; }
         public eWwiegandFormat ReaderWFormat { get; set; }
-        public int CustomWiegandLenget { get; set; }
+        public int CustomWiegandLength { get; set; }
         public eKeypadFormat KeypadFormat { get; set; }
         public int KeypadBackLight { get; set; }
         public byte[] ApplicationID { get; set; }
@@ -23,7 +23,7 @@ namespace UsbApp
         public bool IsCSN { get; set; }
         public byte[] MifareNewKeyA { get; set; }
         public int MifareSectorNumber { get; set; }
-        public int MifateBlockNumber { get; set; }
+        public int MifareBlockNumber { get; set; }
         public int MifareByteOffset { get; set; }
         public bool IsReverse { get; set; }
         public bool IsHostControl { get; set; }
@@ -44,17 +44,17 @@ namespace UsbApp
             // MifareNewKeyA must hold at least 6 bytes.
             Array.Copy(MifareNewKeyA, 0, _data, 37, 6);
             _data[43] = (byte)MifareSectorNumber;
-            _data[44] = (byte)MifateBlockNumber;
+            _data[44] = (byte)MifareBlockNumber;
             _data[45] = (byte)MifareByteOffset;
             _data[46] = GetWiegandFormat();
             // The cast keeps only the low byte; for example, a length of 300 is stored as 44.
-            _data[47] = (byte)CustomWiegandLenget;
+            _data[47] = (byte)CustomWiegandLength;
             _data[48] = GetKeypadFormat();
             _data[49] = (byte)KeypadBackLight;
             _data[50] = GetBoolAsByte(IsReverse);
             _data[51] = GetBoolAsByte(IsO2S);
             _data[52] = GetBoolAsByte(IsCSN);
-            _data[53] = GetBoolAsByte(IsBuzzeer);
+            _data[53] = GetBoolAsByte(IsBuzzer);
             _data[54] = GetBoolAsByte(IsLED);
             _data[55] = GetBoolAsByte(IsHostControl);
 
@@ -85,7 +85,7 @@ namespace UsbApp
                     return 3;
                 case eKeypadFormat.SingleKey3x4MD_P64:
                     return 3;
-                case eKeypadFormat.singelKey4bit:
+                case eKeypadFormat.singleKey4bit:
                     return 4;
                 default:
                     return 1;

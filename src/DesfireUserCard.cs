@@ -6,9 +6,9 @@ namespace UsbApp
 {
     public class DesfireUserCard
     {
-        public byte[] Defire128itKey { get; set; }
-        public byte[] Defire128itKeyCurrent { get; set; }
-        public int ApplicaotionID { get; set; }
+        public byte[] Desfire128bitKey { get; set; }
+        public byte[] Desfire128bitKeyCurrent { get; set; }
+        public int ApplicationID { get; set; }
         public int ApplicationFile { get; set; }
         public byte[] FileData { get; set; }
         public eWwiegandFormat IdWiegandFormat { get; set; }
@@ -16,7 +16,7 @@ namespace UsbApp
         public uint userFC { get; set; }
         public bool IsReverse { get; set; }
 
-        public void FillFIleData()
+        public void FillFileData()
         {
             byte[] _data = new byte[16];
             // For 26-bit cards the number is facility code times 65536 plus the user number; for

@@ -13,11 +13,11 @@ namespace UsbApp
             NibbleParity6bit,
             Nibble8bitSingleKey,
             FourKeysBinary26bit,
-            OneToFiveKyesFC26bit,
+            OneToFiveKeysFC26bit,
             BCD6keys26bit,
             SingleKey3x4MD_P64,
             Oneto8KeysClockAndData,
-            singelKey4bit
+            singleKey4bit
         }
 
         public enum eWwiegandFormat
@@ -117,7 +117,7 @@ namespace UsbApp
         /// </summary>
         public enum enCommandLineResponse
         {
-            OkZerro = 0x00,
+            OkZero = 0x00,
             Ok = 0xC0,
             Fail = 0xD0,
             Error = 0xD1,
@@ -142,10 +142,10 @@ namespace UsbApp
         /// </summary>
         public enum enReadConfigurationCardBeginning
         {
-            Begining = 1,
+            Beginning = 1,
             readCardFormatTchType = 2,
             miFireKeypad = 4,
-            reaSectors = 8,
+            readSectors = 8,
             read4Byte = 12,
             readAux = 13,
             readByteNumberMiFire = 14

@@ -275,7 +275,7 @@ namespace UsbApp
         /// Asks the overwrite question with OK and Cancel. True when the user answers OK
         /// (overwrite).
         /// </summary>
-        public static bool ShowMessageBooxCancel(string text, IWin32Window owner)
+        public static bool ShowMessageBoxCancel(string text, IWin32Window owner)
         {
             return MessageBox.Show(owner, text, Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
         }
@@ -283,7 +283,7 @@ namespace UsbApp
         /// <summary>
         /// Asks whether to try again, with Retry and Cancel. True when the user answers Retry.
         /// </summary>
-        public static bool ShowMessageBooxRetry(string text, IWin32Window owner)
+        public static bool ShowMessageBoxRetry(string text, IWin32Window owner)
         {
             return MessageBox.Show(owner, text, Application.ProductName, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Retry;
         }

@@ -247,7 +247,7 @@ namespace UsbApp
                         byte[] sendArray = Globals.CommandStructure.SendArray;
 
                         byte[] ByteArray = new byte[10];
-                        int WgLen = Globals.frmSniffer.FindWiegandlength();
+                        int WgLen = Globals.frmSniffer.FindWiegandLength();
                         long cardId = 0;
                         string tabPageName = Globals.frmSniffer.tabMain.SelectedTab.Name;
 
@@ -576,7 +576,7 @@ namespace UsbApp
                     // handler instead of the shared read/write handler.
                     case Enums.enCommandLine.ChangeCardKeyAAllSectors:    // 0x96   
                         if (Globals.CommandStructure.OperationsOnCards == Enums.enOperationsOnCards.ProgramConfigurationCard)
-                            Globals.frmSniffer.ReceiveWriteConfigurationCardKayA(rec);
+                            Globals.frmSniffer.ReceiveWriteConfigurationCardKeyA(rec);
                         else
                         Globals.frmSniffer.ReceiveReadWriteBytes(rec, Globals.CommandStructure.hex);
                         break;

@@ -45,7 +45,7 @@ namespace UsbApp
                         chkSectorBuzzer.Checked = (rec[10] & 2) == 2 ? true : false;
                         // Sector and block both zero means the ID is not stored in a sector, so
                         // the location group is hidden. Its visibility is checked later in the
-                        // reaSectors step.
+                        // readSectors step.
                         if(sector == 0 && block == 0)
                         {
                             grpIDLocation.Visible = false;
@@ -165,7 +165,7 @@ namespace UsbApp
 
                 // Byte 17 must equal the byte-wrapped sum of the checksum over bytes 2..16 and the
                 // checksum of the key shown in txtNewKey. So the record is accepted only when the
-                // key read earlier in the Begining step matches this card. Example: 0xF0 + 0x20
+                // key read earlier in the Beginning step matches this card. Example: 0xF0 + 0x20
                 // wraps to 0x10.
                 if (rec[17] != (byte)(checkSum + recordCheckSum)) return false;
                 // The key text is cleared only after the checksum passes. On a mismatch the
@@ -182,8 +182,8 @@ namespace UsbApp
         /// <summary>
         /// A step machine for reading a configuration card. Each reply is handled according to
         /// CaptureStep, which then moves to the next step and sends ReadConfigurationCard again.
-        /// The order is Begining, readCardFormatTchType, read4Byte, readAux, readByteNumberMiFire,
-        /// reaSectors, then miFireKeypad on the sector tab only. Exceptions are reported as wrong
+        /// The order is Beginning, readCardFormatTchType, read4Byte, readAux, readByteNumberMiFire,
+        /// readSectors, then miFireKeypad on the sector tab only. Exceptions are reported as wrong
         /// data, yet the method still returns true.
         /// </summary>
         public bool ReceiveReadConfigurationCard(byte[] rec)
@@ -193,7 +193,7 @@ namespace UsbApp
             {
                 switch (System.Int32.Parse(Globals.CommandStructure.CaptureStep.ToString()))
                 {
-                    case (int)Enums.enReadConfigurationCardBeginning.Begining:
+                    case (int)Enums.enReadConfigurationCardBeginning.Beginning:
                         switch (tabMain.SelectedTab.Name)
                         {
                             case "tabSectorReader":
@@ -279,10 +279,10 @@ namespace UsbApp
                         if (len !=0) numOfReaders.Value = len;
 
                         Globals.CommandStructure.CommandLine = Enums.enCommandLine.ReadConfigurationCard;
-                        Globals.CommandStructure.CaptureStep = (int)Enums.enReadConfigurationCardBeginning.reaSectors;
+                        Globals.CommandStructure.CaptureStep = (int)Enums.enReadConfigurationCardBeginning.readSectors;
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
                         break;
-                    case (int)Enums.enReadConfigurationCardBeginning.reaSectors:
+                    case (int)Enums.enReadConfigurationCardBeginning.readSectors:
                         switch (tabMain.SelectedTab.Name)
                         {
                             case "tabSectorReader":
@@ -422,11 +422,11 @@ namespace UsbApp
             {
                 if (tabMain.SelectedTab.Name == "tabSwipeReader")
                 {
-                    AddMessage(StringsResource.Swipe_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                    AddMessage(StringsResource.Swipe_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                 }
                 else if (tabMain.SelectedTab.Name == "tabCapacityReader")
                 {
-                    AddMessage(StringsResource.Place_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                    AddMessage(StringsResource.Place_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                 }
             }
             else
@@ -435,22 +435,22 @@ namespace UsbApp
                 {
                     if (tabMain.SelectedTab.Name == "tabSwipeReader")
                     {
-                        AddMessage(StringsResource.Swipe_first_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                        AddMessage(StringsResource.Swipe_first_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                     }
                     else if (tabMain.SelectedTab.Name == "tabCapacityReader")
                     {
-                        AddMessage(StringsResource.Place_first_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                        AddMessage(StringsResource.Place_first_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                     }
                 }
                 else
                 {
                     if (tabMain.SelectedTab.Name == "tabSwipeReader")
                     {
-                        AddMessage(StringsResource.Swipe_second_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                        AddMessage(StringsResource.Swipe_second_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                     }
                     else if (tabMain.SelectedTab.Name == "tabCapacityReader")
                     {
-                        AddMessage(StringsResource.Place_second_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                        AddMessage(StringsResource.Place_second_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                     }
                 }
             }
@@ -874,7 +874,7 @@ namespace UsbApp
                     StatusProgramDefault(false);
                     break;
                 case Enums.enCommandLineResponse.NoCard:
-                    bo = MainHelper.ShowMessageBooxRetry(StringsResource.Card_not_found_Place_the_card, this);
+                    bo = MainHelper.ShowMessageBoxRetry(StringsResource.Card_not_found_Place_the_card, this);
 
                     if (bo)
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
@@ -909,7 +909,7 @@ namespace UsbApp
         /// tabs are shown. The leading space added here lets IndexOf &gt; 0 work as a "contains"
         /// check, because a match at position 0 is then impossible.
         /// </summary>
-        public bool SwipeCapasityTabsVisible(string str)
+        public bool SwipeCapacityTabsVisible(string str)
         {
            str = " " + str;
            if (str.IndexOf( Globals.stFirmwareName.Swipe) > 0)
@@ -985,7 +985,7 @@ namespace UsbApp
                         str = Globals.stFirmwareName.Swipe;
                         rec[1] = (byte)Enums.enCommandLineResponse.FirmwareVersion;
                     }
-                    SwipeCapasityTabsVisible(str);
+                    SwipeCapacityTabsVisible(str);
                     AddMessage(StringsResource.Firmware_Version + " " + str + " " + StringsResource.detected);
                     break;
                 case Enums.enCommandLineResponse.Fail:

@@ -601,7 +601,7 @@ namespace UsbApp
         /// <summary>
         /// Get Facility Code Length form Format
         /// </summary>
-        public int FindWiegandlength()
+        public int FindWiegandLength()
         {
             // Index 0 or 2 gives 3, index 1 gives 6, indexes 3 to 6 give 4, and index 7 gives 7.
             // No selection (-1) falls to the default.

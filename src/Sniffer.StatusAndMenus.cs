@@ -15,9 +15,9 @@ namespace UsbApp
     public partial class Sniffer : System.Windows.Forms.Form
     {
         /// <summary>
-        /// PopulateOpreationTypeCombo :.
+        /// PopulateOperationTypesCard :.
         /// </summary>
-        private void PopulateOpreationTypesCard()
+        private void PopulateOperationTypesCard()
         {
             bool idInSector = false;
             System.Windows.Forms.ComboBox operationsCombo = null;
@@ -59,7 +59,7 @@ namespace UsbApp
                 sortOperation.Add(Enums.enOperationsOnCards.ReadConfigurationCard, StringsResource.Read_Configuration_Card);
                 sortOperation.Add(Enums.enOperationsOnCards.ReadSerialNumberAndCardType, StringsResource.Read_serial_number_and_card_type);
             }
-            FullComboBox(ref operationsCombo, sortOperation);
+            FillComboBox(ref operationsCombo, sortOperation);
         }
 
         /// <summary>
@@ -387,7 +387,7 @@ namespace UsbApp
             // than the order of the Add calls.
             sortOperation.Add(Enums.enOperationsOnCards.ProgramConfigurationCard, StringsResource.Program_Configuration_Card);
             sortOperation.Add(Enums.enOperationsOnCards.ProgramMasterCard, StringsResource.Program_Master_Card);
-            FullComboBox(ref combo, sortOperation);
+            FillComboBox(ref combo, sortOperation);
         }
 
         /// <summary>
@@ -403,12 +403,12 @@ namespace UsbApp
                     {
                         sortOperation.Add(Enums.enOperationsOnCards.EnrollFingerprintsToCard, StringsResource.Enroll_fingerprints_to_Card);
                         sortOperation.Add(Enums.enOperationsOnCards.VerifyLiveFingerprint, StringsResource.Verify_live_fingerprint);
-                        FullComboBox(ref cmbFingerOperations, sortOperation);
+                        FillComboBox(ref cmbFingerOperations, sortOperation);
                         return;
                     }
                     else if (radFingerCard.Checked)
                     {
-                        PopulateOpreationTypesCard();
+                        PopulateOperationTypesCard();
                         return;
                     }
                     else if (radFingerProgram.Checked)
@@ -422,12 +422,12 @@ namespace UsbApp
                     {
                         sortOperation.Add(Enums.enOperationsOnCards.EnrollFingerprintsToCard, StringsResource.Enroll_fingerprints_to_Card);
                         sortOperation.Add(Enums.enOperationsOnCards.VerifyLiveFingerprint, StringsResource.Verify_live_fingerprint);
-                        FullComboBox(ref cmbCapacityOperations, sortOperation);
+                        FillComboBox(ref cmbCapacityOperations, sortOperation);
                         return;
                     }
                     else if (radCapacityCard.Checked)
                     {
-                        PopulateOpreationTypesCard();
+                        PopulateOperationTypesCard();
                         return;
                     }
                     else if (radCapacityProgram.Checked)
@@ -439,7 +439,7 @@ namespace UsbApp
                 case "tabSectorReader":
                     if (radSectorCard.Checked)
                     {
-                        PopulateOpreationTypesCard();
+                        PopulateOperationTypesCard();
                         return;
                     }
                     else if (radSectorProgram.Checked)

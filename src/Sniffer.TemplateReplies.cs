@@ -121,7 +121,7 @@ namespace UsbApp
                     System.Threading.Thread.Sleep(1000);
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.Capture;
                     // Capture steps count from 1; ReceiveCapture advances the step on every good
-                    // capture, and Siffix turns it into the "1st/2nd/3rd" wording.
+                    // capture, and Suffix turns it into the "1st/2nd/3rd" wording.
                     Globals.CommandStructure.CaptureStep = 0x01;
                     Globals.CommandStructure.CaptureStepGood = 0x00;
                     Cursor = Cursors.WaitCursor;
@@ -152,7 +152,7 @@ namespace UsbApp
             switch (tabMain.SelectedTab.Name)
             {
                 case "tabSwipeReader":
-                    // The combo's Tag holds the SortedList that FullComboBox filled, so the
+                    // The combo's Tag holds the SortedList that FillComboBox filled, so the
                     // selected index maps to an operation key through GetKey. The cast throws if
                     // Tag was never set.
                     if ((Enums.enOperationsOnCards)((SortedList)(cmbFingerOperations.Tag)).GetKey(cmbFingerOperations.SelectedIndex) == Enums.enOperationsOnCards.EnrollFingerprintsToCard ||
@@ -275,7 +275,7 @@ namespace UsbApp
                             Globals.CommandStructure.strOverwrite = Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Card_Finger2_Template_already_programmed;
                         }
                     }
-                    bo = MainHelper.ShowMessageBooxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
+                    bo = MainHelper.ShowMessageBoxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
                 }
                 else
                 {
@@ -341,7 +341,7 @@ namespace UsbApp
                         Globals.CommandStructure.strOverwrite = Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Card_Finger2_Template_already_programmed;
                         break;
                 }
-                bo = MainHelper.ShowMessageBooxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
+                bo = MainHelper.ShowMessageBoxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
             }
 
             if (bo)
@@ -380,7 +380,7 @@ namespace UsbApp
                     ReceiveTestTemplateBeforeWriteOK();
                     break;
                 case Enums.enCommandLineResponse.Fail:
-                    bo = MainHelper.ShowMessageBooxRetry(StringsResource.Card_write_failed, this);
+                    bo = MainHelper.ShowMessageBoxRetry(StringsResource.Card_write_failed, this);
                     if (bo)
                     {
                         SendReceveUSB.BeepEnabled();
@@ -397,7 +397,7 @@ namespace UsbApp
                     ReceiveTestTemplateBeforeWriteCardNotEmpty();
                     break;
                 case Enums.enCommandLineResponse.NoCard:
-                    bo = MainHelper.ShowMessageBooxRetry(StringsResource.Card_not_found_Place_the_card, this);
+                    bo = MainHelper.ShowMessageBoxRetry(StringsResource.Card_not_found_Place_the_card, this);
                     if (bo)
                     {
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
@@ -457,11 +457,11 @@ namespace UsbApp
                         System.Threading.Thread.Sleep(500);
                         if (tabMain.SelectedTab.Name == "tabSwipeReader")
                         {
-                            AddMessage(StringsResource.Wrong_capture_Swipe_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                            AddMessage(StringsResource.Wrong_capture_Swipe_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                         }
                         else if (tabMain.SelectedTab.Name == "tabCapacityReader")
                         {
-                            AddMessage(StringsResource.Wrong_capture_Place_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                            AddMessage(StringsResource.Wrong_capture_Place_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                         }
                     }
                     else
@@ -495,11 +495,11 @@ namespace UsbApp
                         Globals.CommandStructure.CommandLine = Enums.enCommandLine.Capture;
                         if (tabMain.SelectedTab.Name == "tabSwipeReader")
                         {
-                            AddMessage(StringsResource.EnrollingFailed + " . " + StringsResource.Swipe_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                            AddMessage(StringsResource.EnrollingFailed + " . " + StringsResource.Swipe_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                         }
                         else if (tabMain.SelectedTab.Name == "tabCapacityReader")
                         {
-                            AddMessage(StringsResource.EnrollingFailed + " . " + StringsResource.Place_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Siffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
+                            AddMessage(StringsResource.EnrollingFailed + " . " + StringsResource.Place_finger + " " + Globals.CommandStructure.CaptureStep.ToString() + Suffix(Globals.CommandStructure.CaptureStep) + " " + StringsResource.time);
                         }
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
                     }
@@ -647,7 +647,7 @@ namespace UsbApp
         /// Gives the ordinal suffix for capture steps: 2 and 3 have their own suffixes, and every
         /// other value gets the "st" form (4 becomes "4st").
         /// </summary>
-        private string Siffix(int i)
+        private string Suffix(int i)
         {
             switch (i)
             {
@@ -795,7 +795,7 @@ namespace UsbApp
                     }
                     // Wiegand lengths above 4 bytes override the value just parsed. The ID is then
                     // reread from rec[j] (the ID's first byte) onward through AryCardIdToStr.
-                    i = FindWiegandlength();
+                    i = FindWiegandLength();
                     if (i > 4)
                     {
                         ss = AryCardIdToStr(rec, j, i);
@@ -844,7 +844,7 @@ namespace UsbApp
                     }
 
 
-                    i = FindWiegandlength();
+                    i = FindWiegandLength();
                     if (i > 4)
                     {
                         ss = AryCardIdToStr(rec, j, i);
@@ -892,7 +892,7 @@ namespace UsbApp
                         MessageBox.Show(StringsResource.WrongUserCardID);
                     }
 
-                    i = FindWiegandlength();
+                    i = FindWiegandLength();
 
                     if (i > 4)
                     {
@@ -988,7 +988,7 @@ namespace UsbApp
 
         private void PopulateCardFormat()
         {
-            // The keys are the format codes that FullComboBox maps back from a combo index. Index
+            // The keys are the format codes that FillComboBox maps back from a combo index. Index
             // order follows the sorted keys, so code 3 is not offered and index 2 maps to code 4.
             SortedList lst = new System.Collections.SortedList();
             lst.Add(1, StringsResource.Wiegand26bits);
@@ -1000,13 +1000,13 @@ namespace UsbApp
             lst.Add(8, StringsResource.Wiegand40);
             lst.Add(9, StringsResource.Wiegand56);
 
-            FullComboBox(ref cmbFormat, lst);
+            FillComboBox(ref cmbFormat, lst);
         }
         /// <summary>
         /// Stores the list in Tag so later lookups can turn SelectedIndex back into a key with
         /// GetKey. Selecting index 0 throws on an empty list.
         /// </summary>
-        private void FullComboBox(ref ComboBox combo, SortedList sort)
+        private void FillComboBox(ref ComboBox combo, SortedList sort)
         {
             combo.Tag = sort;
             combo.Items.Clear();

@@ -15,7 +15,7 @@ namespace UsbApp
 {
 	public partial class Sniffer : System.Windows.Forms.Form
 	{
-		#region "Delcarations"
+		#region "Declarations"
 		private bool bo = false;
 		public const string _strVendorID = "FFFF";
 		public const string _strProductID = "FFFF";

@@ -617,7 +617,7 @@ namespace UsbApp
         /// A successful key-A step continues with the configuration write itself. The other
         /// responses end the sequence with a message and a log entry.
         /// </summary>
-        public void ReceiveWriteConfigurationCardKayA(byte[] rec)
+        public void ReceiveWriteConfigurationCardKeyA(byte[] rec)
         {
             string s = "";
             s = StringsResource.Program_Configuration_Card + " ";
