@@ -89,7 +89,7 @@ namespace UsbApp
 
 
                     case Enums.enCommandLine.BeepEnabled:        // 0xA0                       
-                        Globals.CommandStructure.SendArray[1] = 0xA0;
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.BeepEnabled;
                         break;
 
 
@@ -175,14 +175,14 @@ namespace UsbApp
 
 
                     case Enums.enCommandLine.ReadBlock: // 0x82
-                        Globals.CommandStructure.SendArray[1] = 0x82;
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ReadBlock;
                         Globals.frmSniffer.GetSectorBlockGUI(ref sector, ref block);
                         Globals.CommandStructure.SendArray[2] = MainHelper.ReadBlockNumberForReadWrite(sector, block);
                         break;
 
 
                     case Enums.enCommandLine.EraseBlock: // 0x90
-                        Globals.CommandStructure.SendArray[1] = 0x90;
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.WriteDataUnconditional;
                         // When changing key A on all sectors, the step counter selects the block.
                         // Otherwise the block comes from the sector and block chosen on the
                         // screen.
@@ -207,13 +207,13 @@ namespace UsbApp
 
 
                     case Enums.enCommandLine.EraseSector: // 0x8A
-                        Globals.CommandStructure.SendArray[1] = 0x8A;                       
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.EraseSector;                       
                         Globals.CommandStructure.SendArray[2] = Byte.Parse(Globals.CommandStructure.CaptureStep.ToString());
                         break;
                         
 
                     case Enums.enCommandLine.WriteBlockDuressTemplate: // 0x90
-                        Globals.CommandStructure.SendArray[1] = 0x90;
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.WriteDataUnconditional;
                         Globals.CommandStructure.SendArray[2] = 2; // 2 One block, 1 two blocks.   // for two templates
                         Globals.CommandStructure.SendArray[3] = 0xC;  // NKeys
                         Globals.CommandStructure.SendArray[4] = 15 + 0; // NBytes
@@ -418,7 +418,7 @@ namespace UsbApp
                         break;
 
                     case Enums.enCommandLine.TestCardKeyAAllSectors: // 0x96
-                        Globals.CommandStructure.SendArray[1] = 0x96;
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                         Globals.frmSniffer.SendChangeCardKeyASectorData();
                         Globals.frmSniffer.SendChangeCardKeyAKeyData(true);
                         break;
@@ -427,7 +427,7 @@ namespace UsbApp
                     // This shares the command byte 0x96 with TestCardKeyAAllSectors. The only
                     // difference is the true flag passed when building the key data.
                     case Enums.enCommandLine.ChangeCardKeyAAllSectors: // 0x96
-                        Globals.CommandStructure.SendArray[1] = 0x96;
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                         Globals.frmSniffer.SendChangeCardKeyASectorData();
                         Globals.frmSniffer.SendChangeCardKeyAKeyData(false);
                         break;
@@ -564,7 +564,7 @@ namespace UsbApp
 
                         // 0xE4 in [1] means the stop succeeded. Either way the program state is
                         // reset.
-                        if (rec[1] == 0xE4)
+                        if (rec[1] == (byte)Enums.enCommandLineResponse.OkStop)
                             Globals.frmSniffer.AddMessage(StringsResource.Process_stopped);
                         else
                             Globals.frmSniffer.AddMessage(StringsResource.Stopping_failed);

@@ -559,7 +559,7 @@ namespace UsbApp
                     break;
                 case Enums.enOperationsOnCards.ReadConfigurationCard:
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.ReadConfigurationCard;
-                    Globals.CommandStructure.CaptureStep = 1;
+                    Globals.CommandStructure.CaptureStep = (int)Enums.enReadConfigurationCardBeginning.Beginning;
                     break;
                 case Enums.enOperationsOnCards.EnrollFingerprintsToCard:
                 case Enums.enOperationsOnCards.ProgramTemplateAndKey:

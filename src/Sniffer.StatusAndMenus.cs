@@ -182,7 +182,7 @@ namespace UsbApp
                     // Connect and disconnect handling runs only while no card operation is
                     // selected.
                     if (Globals.CommandStructure.OperationsOnCards == Enums.enOperationsOnCards.None
-                        || Globals.CommandStructure.OperationsOnCards == 0)
+                        || Globals.CommandStructure.OperationsOnCards == Enums.enOperationsOnCards.NotInit)
                     {
                         if (con)
                         {
@@ -706,7 +706,7 @@ namespace UsbApp
             }
             else
             {
-                if (Globals.CommandStructure.CommandLine != 0)
+                if (Globals.CommandStructure.CommandLine != Enums.enCommandLine.Test)
                 {
                     AddMessage(StringsResource.Communication_failed);
                 }

@@ -66,7 +66,7 @@ namespace UsbApp
                     l = (rec[4] * 256) + rec[3];
                     textBox2.Text = l.ToString();
                     // A low nibble of 4 selects the 4K radio; every other value falls back to 1K.
-                    if ((rec[2] & 15) == 4)
+                    if ((rec[2] & 15) == (int)Enums.enCardType.K4)
                     {
                         radMifare4K.Checked = true;
                         radMifare1K.Checked = false;
@@ -82,7 +82,7 @@ namespace UsbApp
                     // before the error logging and the status reset below.
                     if (Globals.CommandStructure.CaptureStep == 0xff)
                     {
-                        Globals.CommandStructure.CaptureStep = ((rec[2] & 15) == 4) ? 0xffff : 0x00;
+                        Globals.CommandStructure.CaptureStep = ((rec[2] & 15) == (int)Enums.enCardType.K4) ? 0xffff : 0x00;
                         return;
                     }
                     break;
@@ -96,7 +96,7 @@ namespace UsbApp
                     break;
             }
             // The logger call reads rec[2] and rec[3], so rec must hold at least four bytes here.
-            if (rec[1] != 0xc0)
+            if (rec[1] != (byte)Enums.enCommandLineResponse.Ok)
             {
                 AddMsgLogger("Error message command " + Globals.CommandStructure.CommandLine.ToString(), " Bytes: " + rec[2].ToString() + ", " + rec[3].ToString());
             }
@@ -625,8 +625,8 @@ namespace UsbApp
             bo = false;
             try
             {
-                usb.ProductId = int.Parse("ffff", System.Globalization.NumberStyles.HexNumber);
-                usb.VendorId = int.Parse("ffff", System.Globalization.NumberStyles.HexNumber);
+                usb.ProductId = int.Parse(_strProductID, System.Globalization.NumberStyles.HexNumber);
+                usb.VendorId = int.Parse(_strVendorID, System.Globalization.NumberStyles.HexNumber);
                 usb.CheckDevicePresent();
                 if (!(usb.SpecifiedDevice is null))
                 {

@@ -414,13 +414,13 @@ namespace UsbApp
                 // then the range. The two differ only in the old key and call order.
                 case 20:
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.ChangeCardKeyAAllSectors;
-                    Globals.CommandStructure.SendArray[1] = 150;
+                    Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                     SendChangeCardKeyASectorData();
                     MainHelper.ChangeCardKeyAKeyDataString(tKeyA, tKeyA);
                     break;
                 case 21:
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.ChangeCardKeyAAllSectors;
-                    Globals.CommandStructure.SendArray[1] = 150;
+                    Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                     MainHelper.ChangeCardKeyAKeyDataString(MifareManufacturerKey, tKeyA);
                     SendChangeCardKeyASectorData();
                     break;
@@ -517,13 +517,13 @@ namespace UsbApp
 			switch (tabMain.SelectedTab.Name)
 			{
 				case "tabSectorReader":
-					tmp = radSector.Checked ? 2 : 1;
+					tmp = radSector.Checked ? (int)Enums.enGetIDandTemplateLocation.in_sector : (int)Enums.enGetIDandTemplateLocation.serialNumber;
 					break;
 				case "tabSwipeReader":
-					tmp = radSector.Checked ? 2 : 1;
+					tmp = radSector.Checked ? (int)Enums.enGetIDandTemplateLocation.in_sector : (int)Enums.enGetIDandTemplateLocation.serialNumber;
 					break;
 				case "tabCapacityReader":
-					tmp = radSector.Checked ? 2 : 1;
+					tmp = radSector.Checked ? (int)Enums.enGetIDandTemplateLocation.in_sector : (int)Enums.enGetIDandTemplateLocation.serialNumber;
 					break;
 			}
 			return System.Byte.Parse(tmp.ToString());
@@ -776,7 +776,7 @@ namespace UsbApp
 				// both checked and shown. A hidden box counts as unchecked.
 				if (chkDefault.Checked && chkDefault.Visible)
 				{
-					Globals.CommandStructure.SendArray[17] = (byte)85;
+					Globals.CommandStructure.SendArray[17] = (byte)Enums.enDefaultReader.Default;
 					Globals.CommandStructure.SendArray[18] = (byte)170;
 				}
 				// Type index 1 skips the lock and aux fields, so they stay zero.

@@ -163,7 +163,7 @@ namespace UsbApp
                         Globals.CommandStructure.eChangeKeyA = Enums.enChangeKeyA.Finger1;
                         // Sub-command 0x96 is set before the sector and key data are filled in for
                         // every step.
-                        Globals.CommandStructure.SendArray[1] = 0x96; // 150
+                        Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                         Globals.frmSniffer.SendChangeCardKeyASectorData();
                         Globals.frmSniffer.SendChangeCardKeyAKeyData(false);
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
@@ -173,7 +173,7 @@ namespace UsbApp
                         if (rad2PerCard.Checked)
                         {
                             Globals.CommandStructure.eChangeKeyA = Enums.enChangeKeyA.Finger2;
-                            Globals.CommandStructure.SendArray[1] = 0x96; // 150
+                            Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                             Globals.frmSniffer.SendChangeCardKeyASectorData();
                             Globals.frmSniffer.SendChangeCardKeyAKeyData(false);
                             SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
@@ -182,7 +182,7 @@ namespace UsbApp
                         else if (numSector.Value != 0)
                         {
                             Globals.CommandStructure.eChangeKeyA = Enums.enChangeKeyA.SectorZero;
-                            Globals.CommandStructure.SendArray[1] = 0x96; // 150
+                            Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                             Globals.frmSniffer.SendChangeCardKeyASectorData();
                             Globals.frmSniffer.SendChangeCardKeyAKeyData(false);
                             SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
@@ -194,7 +194,7 @@ namespace UsbApp
                         if (numSector.Value != 0)
                         {
                             Globals.CommandStructure.eChangeKeyA = Enums.enChangeKeyA.SectorZero;
-                            Globals.CommandStructure.SendArray[1] = 0x96; // 150
+                            Globals.CommandStructure.SendArray[1] = (byte)Enums.enCommandLine.ChangeCardKeyA;
                             Globals.frmSniffer.SendChangeCardKeyASectorData();
                             Globals.frmSniffer.SendChangeCardKeyAKeyData(false);
                             SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
@@ -777,7 +777,7 @@ namespace UsbApp
                     {
                         str = "";
                     }
-                    else if (rec[1] != 0xC0)
+                    else if (rec[1] != (byte)Enums.enCommandLineResponse.Ok)
                     {
                         str = StringsResource.Change_Card_KeyA;
                     }
@@ -887,7 +887,7 @@ namespace UsbApp
 
             AddMessage(str);
             // The logger reads rec[2] and rec[3], so every reply must be at least 4 bytes long.
-            if (rec[1] != 0xC0)
+            if (rec[1] != (byte)Enums.enCommandLineResponse.Ok)
                 AddMsgLogger("Error message command " + Globals.CommandStructure.CommandLine.ToString(), " Bytes: " + rec[2].ToString() + ", " + rec[3].ToString());
 
             StatusProgramDefault(false);
