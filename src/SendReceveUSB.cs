@@ -249,9 +249,8 @@ namespace UsbApp
                         byte[] ByteArray = new byte[10];
                         int WgLen = Globals.frmSniffer.FindWiegandLength();
                         long cardId = 0;
-                        string tabPageName = Globals.frmSniffer.tabMain.SelectedTab.Name;
 
-                        switch( tabPageName )
+                        switch (Globals.frmSniffer.tabMain.SelectedTab.Name)
                         {
 
                             case "tabSectorReader":

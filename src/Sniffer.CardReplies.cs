@@ -24,12 +24,9 @@ namespace UsbApp
                 sector = 0;
                 decimal block;
                 block = 0;
-                decimal num3;
-                num3 = 0;
 
                 MainHelper.BlockSectorNumberForRead(rec[2], ref sector, ref block);
-                num3 = rec[3];
-                numByteNumber.Value = num3;
+                numByteNumber.Value = rec[3];
 
                 switch (tabMain.SelectedTab.Name)
                 {
@@ -191,7 +188,7 @@ namespace UsbApp
             int len = 0;
             try
             {
-                switch (System.Int32.Parse(Globals.CommandStructure.CaptureStep.ToString()))
+                switch (Globals.CommandStructure.CaptureStep)
                 {
                     case (int)Enums.enReadConfigurationCardBeginning.Beginning:
                         switch (tabMain.SelectedTab.Name)
@@ -275,7 +272,7 @@ namespace UsbApp
                     case (int)Enums.enReadConfigurationCardBeginning.readByteNumberMiFire:
                         // The reader count is a big-endian 16-bit value. For example, bytes 0x01
                         // and 0x2C give 300. Zero leaves the field unchanged.
-                        len = ((int)rec[2]) * 256 + (int)rec[3];
+                        len = rec[2] * 256 + rec[3];
                         if (len !=0) numOfReaders.Value = len;
 
                         Globals.CommandStructure.CommandLine = Enums.enCommandLine.ReadConfigurationCard;

@@ -109,7 +109,7 @@ namespace UsbApp
 
                 case Enums.enOperationsOnCards.Program_Auxiliary_Cards_KeyA:
                     if (!CapacityKeyAValid()) { return; }
-                    Globals.CommandStructure.OperationsOnCards = (Enums.enOperationsOnCards)Enums.enOperationsOnCards.Program_Auxiliary_Cards_KeyA;
+                    Globals.CommandStructure.OperationsOnCards = Enums.enOperationsOnCards.Program_Auxiliary_Cards_KeyA;
                     Send_SetKeyA(txtOldKey.Text);
                     return;
 
@@ -472,8 +472,7 @@ namespace UsbApp
         {
             // The second sector's template length is refreshed whenever the sector moves,
             // including moves made by rad2PerCard_CheckedChanged.
-            short slen = ComputeSectorsLen(Convert.ToInt16(num2FingerSector.Value));
-            lblFingerLen2.Text = slen.ToString();
+            lblFingerLen2.Text = ComputeSectorsLen(Convert.ToInt16(num2FingerSector.Value)).ToString();
         }
 
         private void cmbFormat_SelectedIndexChanged(object sender, EventArgs e)

@@ -33,7 +33,7 @@ namespace UsbApp
 
             // Branches on the tab's Name string, so renaming either tab page in the designer
             // silently sends every call to the default branch and a length of 0.
-            switch (Globals.frmSniffer.tabMain.SelectedTab.Name.ToString())
+            switch (Globals.frmSniffer.tabMain.SelectedTab.Name)
             {
                 case "tabSwipeReader":
                     switch (numSector)
@@ -655,7 +655,6 @@ namespace UsbApp
         /// </summary>
         private void SectorFacilityVisible()
         {
-            ComboBox cmbSectorTransmitFormatMiFire = this.cmbSectorTransmitFormatMiFire;
             bool separateFacilityVisible = false;
             if ((cmbFormat.SelectedIndex == 2) ||
                 (((cmbSectorTransmitFormatMiFire.SelectedIndex == 3) || (cmbSectorTransmitFormatMiFire.SelectedIndex == 4)) && (chkSectorKeypad.Checked)))

@@ -78,7 +78,7 @@ namespace UsbApp
             {
                 if (readBuff[i] != 0 || hex != "")
                 {
-                    string byteHex = Convert.ToString((Byte)readBuff[i], 16).ToUpper();
+                    string byteHex = Convert.ToString(readBuff[i], 16).ToUpper();
                     if (byteHex.Length == 1)
                     {
                         byteHex = "0" + byteHex;
@@ -104,11 +104,9 @@ namespace UsbApp
         private byte[] ConvertTextToHexaDecimal(string txt)
         {
             byte[] bytes = new byte[0];
-            // An empty string gives an empty array. Otherwise the array sized here is replaced by
-            // the one HexEncoding returns.
+            // An empty string gives an empty array. Otherwise HexEncoding makes the array.
             if (txt.Length > 0)
             {
-                bytes = new byte[txt.Length / 2];
                 int rc;
                 bytes = HexEncoding.GetBytes(txt, out rc);
             }
@@ -396,7 +394,7 @@ namespace UsbApp
         private void PopulateFingerOperations()
         {
             SortedList sortOperation = new SortedList();
-            switch (tabMain.SelectedTab.Name.ToString())
+            switch (tabMain.SelectedTab.Name)
             {
                 case "tabSwipeReader":
                     if (radFingerFinger.Checked)
@@ -618,7 +616,7 @@ namespace UsbApp
             // way.
             if (lblStatus.Tag.ToString() == "c")
             {
-                Globals.CommandStructure.CommandLine = (Enums.enCommandLine)Enums.enCommandLine.GetFirmwareVersion;
+                Globals.CommandStructure.CommandLine = Enums.enCommandLine.GetFirmwareVersion;
                 Globals.CommandStructure.CurrentKey = StringsResource.Unknown;
                 SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
             }
@@ -637,7 +635,7 @@ namespace UsbApp
                 MainHelper.FirmwareProgrammingInterrupted();
             }
             Globals.frmFirmware = null;
-            Globals.CommandStructure.CommandLine = (Enums.enCommandLine)Enums.enCommandLine.GetFirmwareVersion;
+            Globals.CommandStructure.CommandLine = Enums.enCommandLine.GetFirmwareVersion;
             Globals.CommandStructure.CurrentKey = StringsResource.Unknown;
             SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
             this.Cursor = Cursors.Default;

@@ -251,9 +251,7 @@ namespace UsbApp
                         // its own notice and asks once for everything.
                         if (TemplateNeeds())
                         {
-                            byte[] rec = new byte[5];
-                            string fc = "";
-                            ReceiveReadWriteBytesOK(rec, fc);
+                            ReceiveReadWriteBytesOK(new byte[5], "");
                             return;
                         }
                     }
@@ -264,10 +262,8 @@ namespace UsbApp
                         if (Globals.StatusProgram.Finger == Enums.enCommandLineData.SelectFinger1)
                         {
                             Globals.CommandStructure.strOverwrite = Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Card_Finger1_Template_already_programmed;
-                            byte[] rec = new byte[5];
-                            string fc = "";
                             Globals.CommandStructure.CommandLine = Enums.enCommandLine.TestTemplateBeforeWrite;
-                            ReceiveReadWriteBytesOK(rec, fc);
+                            ReceiveReadWriteBytesOK(new byte[5], "");
                             return;
                         }
                         else
@@ -302,10 +298,8 @@ namespace UsbApp
                 }
                 else
                 {
-                    byte[] rec = new byte[5];
-                    string fc = "";
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.TestTemplateBeforeWrite;
-                    ReceiveReadWriteBytesOK(rec, fc);
+                    ReceiveReadWriteBytesOK(new byte[5], "");
                     return;
                 }
 
@@ -351,10 +345,8 @@ namespace UsbApp
                 // other operations first write the ID data unconditionally.
                 if (WriteOnlyTemplate())
                 {
-                    byte[] rec = new byte[5];
-                    string fc = "";
                     Globals.CommandStructure.CommandLine = Enums.enCommandLine.TestTemplateBeforeWrite;
-                    ReceiveReadWriteBytesOK(rec, fc);
+                    ReceiveReadWriteBytesOK(new byte[5], "");
                     return;
                 }
                 else
@@ -962,7 +954,7 @@ namespace UsbApp
             {
                 if (chkSectorKeypad.Checked)
                 {
-                    i = int.Parse(txtSectorProgramCodeMiFire.Text.ToString());
+                    i = int.Parse(txtSectorProgramCodeMiFire.Text);
                 }
                 else
                 {
@@ -1010,11 +1002,9 @@ namespace UsbApp
         {
             combo.Tag = sort;
             combo.Items.Clear();
-            string s;
             for (int i = 0; i < sort.Count; i++)
             {
-                s = sort.GetByIndex(i).ToString();
-                combo.Items.Add(s);
+                combo.Items.Add(sort.GetByIndex(i).ToString());
             }
             combo.SelectedIndex = 0;
 

@@ -650,9 +650,6 @@ namespace UsbApp
 				
 		public void SendChangeCardKeyAKeyData(bool test)
 		{
-			System.Windows.Forms.Control control = new System.Windows.Forms.Control();
-			byte[] bTmp = new byte[6];
-			
 			MainHelper.ChangeCardKeyAKeyData(test, txtOldKey, txtNewKey);
 
 		}
@@ -677,8 +674,7 @@ namespace UsbApp
 
             // When the new-key box is hidden, MifareManufacturerKey is sent as the key. Bytes go to index 3 onward,
             // one per converted hex pair.
-            string tempString = control.Visible ? control.Text : MifareManufacturerKey;
-            byte[] keyBytes = ConvertTextToHexaDecimal(tempString);
+            byte[] keyBytes = ConvertTextToHexaDecimal(control.Visible ? control.Text : MifareManufacturerKey);
 
             for (i = 0; i < keyBytes.Length; i++)
                 Globals.CommandStructure.SendArray[i + 3] = keyBytes[i]; // key bytes from position 3 on
@@ -732,26 +728,26 @@ namespace UsbApp
 				
 				if (tabMain.SelectedTab.Name == "tabCapacityReader")
                 {
-                    byte mode = (byte)1;
+                    byte mode = 1;
 					if (radMatch.Checked)
 					{
-						mode = (byte)3;
+						mode = 3;
 					}
 					else if (radOneToMany.Checked)
 					{
-						mode = (byte)2;
+						mode = 2;
 					}
 					Globals.CommandStructure.SendArray[3] = mode;
 					Globals.CommandStructure.SendArray[4] = (byte)cmbType.SelectedIndex;
 					if (chkIdByLocDatabase.Checked)
 					{
-						Globals.CommandStructure.SendArray[5] = (byte)1;
+						Globals.CommandStructure.SendArray[5] = 1;
 					}
 					else
 					{
-						Globals.CommandStructure.SendArray[5] = (byte)0;
+						Globals.CommandStructure.SendArray[5] = 0;
 					}
-					Sum12 = (int)mode + (byte)cmbType.SelectedIndex;
+					Sum12 = mode + (byte)cmbType.SelectedIndex;
 				}
 			}
 
@@ -777,7 +773,7 @@ namespace UsbApp
 				if (chkDefault.Checked && chkDefault.Visible)
 				{
 					Globals.CommandStructure.SendArray[17] = (byte)Enums.enDefaultReader.Default;
-					Globals.CommandStructure.SendArray[18] = (byte)170;
+					Globals.CommandStructure.SendArray[18] = 170;
 				}
 				// Type index 1 skips the lock and aux fields, so they stay zero.
 				if (cmbType.SelectedIndex != 1)
@@ -785,21 +781,21 @@ namespace UsbApp
 					Globals.CommandStructure.SendArray[3] = (byte)numLock.Value;
 					if (chkAuxInput.Checked)
 					{
-						Globals.CommandStructure.SendArray[4] = (byte)1;
+						Globals.CommandStructure.SendArray[4] = 1;
 						// Time mode sends 1 plus the duration in index 6. Toggle mode sends 2 and
 						// leaves index 6 at 0.
 						if (radTime.Checked)
 						{
-							Globals.CommandStructure.SendArray[5] = (byte)1;
+							Globals.CommandStructure.SendArray[5] = 1;
 							Globals.CommandStructure.SendArray[6] = (byte)numAux.Value;
 						}
 						else
 						{
-							Globals.CommandStructure.SendArray[5] = (byte)2;
+							Globals.CommandStructure.SendArray[5] = 2;
 						}
 						if (chkBell.Checked)
 						{
-							Globals.CommandStructure.SendArray[7] = (byte)1;
+							Globals.CommandStructure.SendArray[7] = 1;
 						}
 					}
                 }
@@ -830,7 +826,7 @@ namespace UsbApp
 				nTmp2 += Globals.CommandStructure.SendArray[4];
 				// If Sum12 is 5, Sum13 is 300 and the reader bytes are 1 and 44, the total is 350,
 				// which stores as 94 after truncation to a byte.
-				nTmp = (int)(Sum12 + Sum13 + nTmp2);
+				nTmp = Sum12 + Sum13 + nTmp2;
 				Globals.CommandStructure.SendArray[18] = (byte)nTmp;
 
             }

@@ -19,7 +19,6 @@ namespace UsbApp
             object formatKey = null;
             string sKeyA = "";
             byte[] bNewKey = null;
-            byte[] bNewKeyB;
             byte bSum;
             switch (tabMain.SelectedTab.Name)
             {
@@ -59,14 +58,14 @@ namespace UsbApp
                     // When the new-key box is hidden, the manufacturer key is folded into the
                     // checksum instead.
                     sKeyA = txtNewKey.Visible ? txtNewKey.Text : MifareManufacturerKey;
-                    bNewKeyB = ConvertTextToHexaDecimal(sKeyA);
-                    bSum = CheckSum(bNewKeyB);
+                    bNewKey = ConvertTextToHexaDecimal(sKeyA);
+                    bSum = CheckSum(bNewKey);
                     // The key's checksum is added to the frame checksum. The Byte cast makes the
                     // sum wrap modulo 256, so 0xF0 + 0x20 gives 0x10.
                     Globals.CommandStructure.SendArray[18] = (Byte)(bSum + Globals.CommandStructure.SendArray[18]);
                     break;
                 case "tabSwipeReader":
-                    if (grpIDLocation.Visible) Globals.CommandStructure.SendArray[3] = MainHelper.DataBlockNumberForWrite(decimal.Parse(numSector.Value.ToString()), numBlock.Value);
+                    if (grpIDLocation.Visible) Globals.CommandStructure.SendArray[3] = MainHelper.DataBlockNumberForWrite(numSector.Value, numBlock.Value);
 
                     Globals.CommandStructure.SendArray[4] = Byte.Parse(numByteNumber.Value.ToString());
 
@@ -104,7 +103,7 @@ namespace UsbApp
                     Globals.CommandStructure.SendArray[18] = (Byte)(bSum + Globals.CommandStructure.SendArray[18]);
                     break;
                 case "tabCapacityReader":
-                    if (grpIDLocation.Visible) Globals.CommandStructure.SendArray[3] = MainHelper.DataBlockNumberForWrite(decimal.Parse(numSector.Value.ToString()), numBlock.Value);
+                    if (grpIDLocation.Visible) Globals.CommandStructure.SendArray[3] = MainHelper.DataBlockNumberForWrite(numSector.Value, numBlock.Value);
 
                     Globals.CommandStructure.SendArray[4] = Byte.Parse(numByteNumber.Value.ToString());
 
@@ -619,8 +618,7 @@ namespace UsbApp
         /// </summary>
         public void ReceiveWriteConfigurationCardKeyA(byte[] rec)
         {
-            string s = "";
-            s = StringsResource.Program_Configuration_Card + " ";
+            string s = StringsResource.Program_Configuration_Card + " ";
             switch ((Enums.enCommandLineResponse)rec[1])
             {
                 case Enums.enCommandLineResponse.Ok:

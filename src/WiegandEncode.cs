@@ -41,7 +41,7 @@ namespace UsbApp
             byte[] cardBytes = new byte[2];
             int i;
             for (i = 0; i < (hexCardID.Length / 2); i++)
-                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             byte cardHighByte = 0;
             byte cardLowByte = 0;
             // i is 2 whenever the padded string has four digits, so this branch only runs if the
@@ -60,7 +60,6 @@ namespace UsbApp
             dataBytes[1] = cardHighByte;
             dataBytes[2] = cardLowByte;
             int num = 0;
-            num = 0;
             BitArray benData = new BitArray(dataBytes);
             // Even parity covers the facility byte plus the top nibble of the card high byte (bits
             // 12-15). The bit is set when that count is odd.
@@ -142,9 +141,8 @@ namespace UsbApp
             // and throws IndexOutOfRangeException.
             while (hexCardID.Length < 8)
                 hexCardID = "0" + hexCardID;
-            byte[] cardBytes = new byte[4];
             for (int i = 0; i < (hexCardID.Length / 2); i++)
-                output[j++] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                output[j++] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             // When reversed is true, the byte order of the four card bytes is swapped. The length
             // byte stays first.
             if (reversed)
@@ -178,9 +176,8 @@ namespace UsbApp
                 hexCardID = "0" + hexCardID;
             byte[] cardBytes = new byte[4];
             for (int i = 0; i < (hexCardID.Length / 2); i++)
-                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             int num = 0;
-            num = 0;
             BitArray benData = new BitArray(cardBytes);
             int i1;
             // The leading even parity covers the high 16 card bits, which are bytes 0-1 in
@@ -260,7 +257,7 @@ namespace UsbApp
             byte[] facilityBytes = new byte[2];
             int i;
             for (i = 0; i < (hexFacility.Length / 2); i++)
-                facilityBytes[i] = byte.Parse(hexFacility.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                facilityBytes[i] = byte.Parse(hexFacility.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
 
             longcardid = long.Parse(cardID.ToString());
             string hexCardID = longcardid.ToString("X2");
@@ -270,12 +267,11 @@ namespace UsbApp
                 hexCardID = "0" + hexCardID;
             byte[] cardBytes = new byte[3];
             for (i = 0; i < (hexCardID.Length / 2); i++)
-                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
 
             // The bits are arranged in the frame in the order issue, facility, card.
             byte[] issueByte = new byte[1] { issue };
             BitArray benCard = new BitArray(cardBytes);
-            BitArray benCard0 = new BitArray(cardBytes);
             BitArray benFacility = new BitArray(facilityBytes);
             BitArray benIssue = new BitArray(issueByte);
 
@@ -364,10 +360,9 @@ namespace UsbApp
             byte[] cardBytes = new byte[5];
 
             for (int i = 0; i < (hexCardID.Length / 2); i++)
-                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
 
             BitArray benCard = new BitArray(cardBytes);
-            BitArray benCard0 = new BitArray(cardBytes);
             int num = 0;
             //first parity
             for (int i = 23; i >= 17; i--)
@@ -434,7 +429,7 @@ namespace UsbApp
             byte[] facilityBytes = new byte[2];
 
             for (int i = 0; i < (hexFacility.Length / 2); i++)
-                facilityBytes[i] = byte.Parse(hexFacility.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                facilityBytes[i] = byte.Parse(hexFacility.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
 
             longcardid = long.Parse(cardID.ToString());
             string hexCardID = longcardid.ToString("X2");
@@ -446,13 +441,12 @@ namespace UsbApp
             byte[] cardBytes = new byte[2];
 
             for (int i = 0; i < (hexCardID.Length / 2); i++)
-                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                cardBytes[i] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
 
             BitArray benCard = new BitArray(cardBytes);
-            BitArray benCard0 = new BitArray(cardBytes);
             BitArray benFacility = new BitArray(facilityBytes);
 
-            int num = 0; ;
+            int num = 0;
             //first parity
             for (int i = 0; i <= 15; i++)
                 num += benFacility[i] ? 1 : 0;
@@ -505,12 +499,11 @@ namespace UsbApp
                 hexCardID = "0" + hexCardID;
             while (hexCardID.Length < 16)
                 hexCardID = "0" + hexCardID;
-            byte[] cardBytes = new byte[8];
 
             // Eight hex pairs fill output[1..8] most significant first. A non-hex character makes
             // byte.Parse throw.
             for (int i = 0; i < (hexCardID.Length / 2); i++)
-                output[j++] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                output[j++] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             return output;
         }
 
@@ -532,10 +525,9 @@ namespace UsbApp
                 hexCardID = "0" + hexCardID;
             while (hexCardID.Length < 14)
                 hexCardID = "0" + hexCardID;
-            byte[] cardBytes = new byte[7];
 
             for (int i = 0; i < (hexCardID.Length / 2); i++)
-                output[j++] = byte.Parse(hexCardID.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                output[j++] = byte.Parse(hexCardID.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             return output;
         }
     }
