@@ -9,7 +9,7 @@ using Xunit;
 namespace UsbApp.Tests
 {
     /// <summary>
-    /// The fingerprint jobs (P4, P5, F1-F3) on the swipe tab of a CPR-25 and the capacity tab of a
+    /// The fingerprint jobs (ID and template, template and key, enroll, verify, stop) on the swipe tab of a CPR-25 and the capacity tab of a
     /// CPR-26, against the simulated sensor: the same finger gives the same template.
     /// </summary>
     public class FingerprintJobTests : IDisposable

@@ -13,7 +13,7 @@ namespace UsbApp.Tests
         private const Enums.enOperationsOnCards Configuration = Enums.enOperationsOnCards.ProgramConfigurationCard, IdAndKey = Enums.enOperationsOnCards.ProgramIDandTemplate;
 
         /// <summary>
-        /// P1 then C1 on one tab: the user fills the settings (each must be there to fill), programs a
+        /// Program then read a configuration card on one tab: the user fills the settings (each must be there to fill), programs a
         /// blank card, changes the fields, reads the card back with the key boxes as programming left
         /// them and finds the settings.
         /// </summary>
@@ -45,7 +45,7 @@ namespace UsbApp.Tests
         {
             using (var app = new TheProgram())
             {
-                // An old key typed for an earlier key change stays in the old-key box, hidden for P1.
+                // An old key typed for an earlier key change stays in the old-key box, hidden for the configuration card.
                 Job.Choose(app, Job.Sector, "Card", Enums.enOperationsOnCards.ChangeUserCardKeyA);
                 Job.Set(app, "txtOldKey", "B0B1B2B3B4B5");
                 ProgramAndReadBack(app, Job.Sector, null,
