@@ -578,16 +578,16 @@ namespace UsbApp
         private string AryCardIdToStr(byte[] xary, int xoffset, int xCount)
         {
             int j = 0;
-            byte[] bitsArray = new byte[xCount];
+            byte[] reversedBytes = new byte[xCount];
 
             // This reverses the little-endian bytes into a big-endian hex string. For example,
             // {0x45, 0x23, 0x01} with offset 0 and count 3 gives "012345".
             for (int i = (xoffset + xCount - 1); i >= xoffset; i--)
             {
-                bitsArray[j++] = xary[i];
+                reversedBytes[j++] = xary[i];
             }
 
-            return BitConverter.ToString(bitsArray).Replace("-", string.Empty);
+            return BitConverter.ToString(reversedBytes).Replace("-", string.Empty);
         }
 
         private string HexStrToDecStr(string xHex)

@@ -27,7 +27,7 @@ namespace UsbApp
         /// (sectors 31 to 39). Any other tab gives 0, so callers must be on one of the two reader
         /// tabs for a usable length.
         /// </summary>
-        short ComputeSectorsLen(short numSector)
+        short ComputeSectorsLen(short startSector)
         {
             short sectorsLen = 0;
 
@@ -36,7 +36,7 @@ namespace UsbApp
             switch (Globals.frmSniffer.tabMain.SelectedTab.Name)
             {
                 case "tabSwipeReader":
-                    switch (numSector)
+                    switch (startSector)
                     {
                         case 27:
                             sectorsLen = 6;
@@ -62,7 +62,7 @@ namespace UsbApp
                             sectorsLen = 2;
                             break;
                         // Every sector outside 27..39 lands here, including values above 39 and
-                        // negative values, so the caller is responsible for keeping numSector in
+                        // negative values, so the caller is responsible for keeping startSector in
                         // range.
                         default:
                             sectorsLen = 7;
@@ -71,7 +71,7 @@ namespace UsbApp
                     break;
                 case "tabCapacityReader":
 
-                    switch (numSector)
+                    switch (startSector)
                     {
 
                         case 23:
@@ -534,7 +534,7 @@ namespace UsbApp
                         }
                         // The configuration-card contents are validated and staged before the
                         // reader key is sent. If that fails, nothing goes to the reader.
-                        if (!SectorProgramConfigurationCard())
+                        if (!SectorConfigurationCardValid())
                         {
                             return;
                         }

@@ -712,7 +712,6 @@ namespace UsbApp
             int i, l = 0, j = 2;
             string s, s2, s3;
             long h;
-            string ss;
 
             switch (tabMain.SelectedTab.Name)
             {
@@ -790,16 +789,14 @@ namespace UsbApp
                     i = FindWiegandLength();
                     if (i > 4)
                     {
-                        ss = AryCardIdToStr(rec, j, i);
-                        numSectorCardID.Value = long.Parse(ss, System.Globalization.NumberStyles.HexNumber);
+                        numSectorCardID.Value = long.Parse(AryCardIdToStr(rec, j, i), System.Globalization.NumberStyles.HexNumber);
                         numSectorCardID.Refresh();
                     }
                     if (IsSectorFC_Enabled())
                     {
                         // The facility is taken as the last byte of the Wiegand span, at rec[j + i
                         // - 1].
-                        string f = AryCardIdToStr(rec, j + i - 1, 1);
-                        numSectorSeparateFacility.Value = int.Parse(f, NumberStyles.HexNumber);
+                        numSectorSeparateFacility.Value = int.Parse(AryCardIdToStr(rec, j + i - 1, 1), NumberStyles.HexNumber);
                         numSectorSeparateFacility.Refresh();
                     }
 
@@ -839,14 +836,12 @@ namespace UsbApp
                     i = FindWiegandLength();
                     if (i > 4)
                     {
-                        ss = AryCardIdToStr(rec, j, i);
-                        numFingerCardID.Value = long.Parse(ss, NumberStyles.HexNumber);
+                        numFingerCardID.Value = long.Parse(AryCardIdToStr(rec, j, i), NumberStyles.HexNumber);
                         numFingerCardID.Refresh();
                     }
                     if (IsSwipeFC_Enabled())
                     {
-                        string f = AryCardIdToStr(rec, j + i - 1, 1);
-                        numFingerprintSeparateFacility.Value = int.Parse(f, NumberStyles.HexNumber);
+                        numFingerprintSeparateFacility.Value = int.Parse(AryCardIdToStr(rec, j + i - 1, 1), NumberStyles.HexNumber);
                         numFingerprintSeparateFacility.Refresh();
                     }
                     break;
@@ -937,7 +932,7 @@ namespace UsbApp
         /// off, the code is taken as 1 and always passes. A code of 0 or text that won't parse is
         /// rejected, and the box is reset to "1234".
         /// </summary>
-        private bool SectorProgramConfigurationCard()
+        private bool SectorConfigurationCardValid()
         {
             int i = 0;
 

@@ -27,7 +27,7 @@ namespace UsbApp
         SortedList sortedList;
         private ListSortDirection direction = ListSortDirection.Descending;
 
-        byte crc8 = 0;
+        byte oneToManyCheckSum = 0;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.StatusStrip StatusBarMain;
 		private System.Windows.Forms.MenuStrip MainMenu;
@@ -400,7 +400,7 @@ namespace UsbApp
 
 		/// <summary>
 		/// Fills Globals.CommandStructure.SendArray for the current CaptureStep. Some steps depend
-		/// on state left by earlier steps (CaptureStepGood from step 4, crc8 across steps 12 to
+		/// on state left by earlier steps (CaptureStepGood from step 4, oneToManyCheckSum across steps 12 to
 		/// 14), so the steps must run in ascending order within each group.
 		/// </summary>
 		public void SendWriteConfigurationCard()
@@ -464,9 +464,9 @@ namespace UsbApp
 
                 #region oneToMany
                 case 12:
-                    // crc8 carries across steps 12, 13 and 14. It is reset here so that a new
+                    // oneToManyCheckSum carries across steps 12, 13 and 14. It is reset here so that a new
                     // one-to-many sequence never inherits the sum of an earlier one.
-                    crc8 = 0;
+                    oneToManyCheckSum = 0;
                     SendWriteOneToManyValue();
 
 
@@ -474,7 +474,7 @@ namespace UsbApp
                     // running byte sum, which wraps modulo 256.
                     for (int i = 1; i <= 16; i++)
                     {
-                        crc8 = (byte)(crc8 + Globals.CommandStructure.SendArray[2 + i]);
+                        oneToManyCheckSum = (byte)(oneToManyCheckSum + Globals.CommandStructure.SendArray[2 + i]);
                     }
                     
                     break;
@@ -482,10 +482,10 @@ namespace UsbApp
                     SendWriteOneToManyNone();
 
                     
-                    // crc8 is not reset here, so the sum keeps building on step 12's total.
+                    // oneToManyCheckSum is not reset here, so the sum keeps building on step 12's total.
                     for (int i = 1; i <= 16; i++)
                     {
-                        crc8 = (byte)(crc8 + Globals.CommandStructure.SendArray[2 + i]);
+                        oneToManyCheckSum = (byte)(oneToManyCheckSum + Globals.CommandStructure.SendArray[2 + i]);
                     }
                     break;
                 case 14:
@@ -495,13 +495,13 @@ namespace UsbApp
                     // by the sum of all three steps.
                     for (int i = 1; i <= 15; i++)
                     {
-                        crc8 = (byte)(crc8 + Globals.CommandStructure.SendArray[2 + i]);
+                        oneToManyCheckSum = (byte)(oneToManyCheckSum + Globals.CommandStructure.SendArray[2 + i]);
                     }
 
-                    Globals.CommandStructure.SendArray[18] = crc8;
-                    // This clears crc8 so the next sequence starts from zero even if step 12 is
+                    Globals.CommandStructure.SendArray[18] = oneToManyCheckSum;
+                    // This clears oneToManyCheckSum so the next sequence starts from zero even if step 12 is
                     // skipped.
-                    crc8 = 0;
+                    oneToManyCheckSum = 0;
                     break;
                 #endregion
             }
