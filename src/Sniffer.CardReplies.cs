@@ -871,9 +871,9 @@ namespace UsbApp
                     StatusProgramDefault(false);
                     break;
                 case Enums.enCommandLineResponse.NoCard:
-                    bo = MainHelper.ShowMessageBoxRetry(StringsResource.Card_not_found_Place_the_card, this);
+                    result = MainHelper.ShowMessageBoxRetry(StringsResource.Card_not_found_Place_the_card, this);
 
-                    if (bo)
+                    if (result)
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
                     else
                         StatusProgramDefault(false);

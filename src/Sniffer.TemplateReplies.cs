@@ -233,7 +233,7 @@ namespace UsbApp
 
             // Defaults to overwriting; it is set to false only by the user's answer or by a stored
             // bOverwrite.
-            bo = true;
+            result = true;
             if (Settings.Default.overwriteFinger)
             {
                 // bOverwrite set means the user already agreed earlier in this operation, so the
@@ -271,15 +271,15 @@ namespace UsbApp
                             Globals.CommandStructure.strOverwrite = Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Card_Finger2_Template_already_programmed;
                         }
                     }
-                    bo = MainHelper.ShowMessageBoxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
+                    result = MainHelper.ShowMessageBoxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
                 }
                 else
                 {
-                    bo = Globals.CommandStructure.bOverwrite;
+                    result = Globals.CommandStructure.bOverwrite;
                 }
             }
 
-            if (bo)
+            if (result)
             {
                 System.Threading.Thread.Sleep(100);
                 // Records the consent so later steps of the same operation do not ask again.
@@ -320,7 +320,7 @@ namespace UsbApp
         /// </summary>
         public void ReceiveTestTemplateCardNotEmpty(Enums.enFinger eFinger)
         {
-            bo = true;
+            result = true;
             if (Settings.Default.overwriteFinger)
             {
                 switch (eFinger)
@@ -335,10 +335,10 @@ namespace UsbApp
                         Globals.CommandStructure.strOverwrite = Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Card_Finger2_Template_already_programmed;
                         break;
                 }
-                bo = MainHelper.ShowMessageBoxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
+                result = MainHelper.ShowMessageBoxCancel(Globals.CommandStructure.strOverwrite + "\n" + StringsResource.Do_you_want_to_overwrite, this);
             }
 
-            if (bo)
+            if (result)
             {
                 Globals.CommandStructure.bOverwrite = true;
                 // Template-only operations go on to the template check with an empty reply; all
@@ -372,8 +372,8 @@ namespace UsbApp
                     ReceiveTestTemplateBeforeWriteOK();
                     break;
                 case Enums.enCommandLineResponse.Fail:
-                    bo = MainHelper.ShowMessageBoxRetry(StringsResource.Card_write_failed, this);
-                    if (bo)
+                    result = MainHelper.ShowMessageBoxRetry(StringsResource.Card_write_failed, this);
+                    if (result)
                     {
                         SendReceveUSB.BeepEnabled();
                         // A retry resends the command explicitly; CommandLine may hold another
@@ -389,8 +389,8 @@ namespace UsbApp
                     ReceiveTestTemplateBeforeWriteCardNotEmpty();
                     break;
                 case Enums.enCommandLineResponse.NoCard:
-                    bo = MainHelper.ShowMessageBoxRetry(StringsResource.Card_not_found_Place_the_card, this);
-                    if (bo)
+                    result = MainHelper.ShowMessageBoxRetry(StringsResource.Card_not_found_Place_the_card, this);
+                    if (result)
                     {
                         SendReceveUSB.SendData(Globals.CommandStructure.CommandLine);
                     }
@@ -614,7 +614,7 @@ namespace UsbApp
         /// </summary>
         public bool FindDevice()
         {
-            bo = false;
+            result = false;
             try
             {
                 usb.ProductId = int.Parse(_strProductID, System.Globalization.NumberStyles.HexNumber);
@@ -622,7 +622,7 @@ namespace UsbApp
                 usb.CheckDevicePresent();
                 if (!(usb.SpecifiedDevice is null))
                 {
-                    bo = true;
+                    result = true;
                 }
             }
             catch (Exception ex)
@@ -632,8 +632,8 @@ namespace UsbApp
                 MessageBox.Show(ex.Message + " N2");
                 StatusConnectDisconnect(false);
             }
-            StatusConnectDisconnect(bo);
-            return bo;
+            StatusConnectDisconnect(result);
+            return result;
         }
         /// <summary>
         /// Gives the ordinal suffix for capture steps: 2 and 3 have their own suffixes, and every

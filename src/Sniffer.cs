@@ -16,7 +16,7 @@ namespace UsbApp
 	public partial class Sniffer : System.Windows.Forms.Form
 	{
 		#region "Declarations"
-		private bool bo = false;
+		private bool result = false;
 		public const string _strVendorID = "FFFF";
 		public const string _strProductID = "FFFF";
 		int Sum13 = 0;
